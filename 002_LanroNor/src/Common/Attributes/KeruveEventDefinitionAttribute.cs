@@ -1,0 +1,9 @@
+using System;
+
+namespace LanroNor.Common.Attributes
+{
+    public class KeruveEventDefinitionAttribute : Attribute
+    {
+        public bool IsErrand { get; set; }
+    }
+}

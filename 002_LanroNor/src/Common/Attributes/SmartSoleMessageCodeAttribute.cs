@@ -1,0 +1,11 @@
+using System;
+using LanroNor.Common.Enumerators;
+
+namespace LanroNor.Common.Attributes
+{
+    public class SmartSoleMessageCodeAttribute : Attribute
+    {
+        public string Code { get; set; }
+        public string CodeAck { get; set; }
+    }
+}

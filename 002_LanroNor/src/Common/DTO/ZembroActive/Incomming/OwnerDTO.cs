@@ -1,0 +1,12 @@
+namespace LanroNor.Common.DTO.ZembroActive.Incomming
+{
+    public class OwnerDTO
+    {
+        public int Id { get; set; }
+        public string Firstname { get; set; }
+        public string Lastname { get; set; }
+        public string[] PhoneNumbers { get; set; }
+        public string Address { get; set; }
+        public string Room { get; set; }
+    }
+}

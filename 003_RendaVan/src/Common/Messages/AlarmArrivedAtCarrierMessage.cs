@@ -1,0 +1,9 @@
+namespace RendaVan.Common.Messages
+{
+    /// <summary>
+    /// Signal-only message with no payload.
+    /// </summary>
+    public class AlarmArrivedAtCarrierMessage
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RendaVan.Domain.Model
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class CarrierMapDetails
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using GalaSoft.MvvmLight.Views;
+using RendaVan.Common;
+using RendaVan.Droid.Activities;
+using RendaVan.Droid.Activities.Login;
+
+namespace RendaVan.Droid
+{
+    /// <summary>
+    /// Maps the view keys used by shared view models onto the Android activities that show them.
+    /// </summary>
+    public static class Startup
+    {
+        public static INavigationService Initialize()
+        {
+            var navigationService = new NavigationService();
+            // Keys are the enum names as strings, so renaming an enum member breaks navigation to
+            // that view.
+            navigationService.Configure(Enumerators.Views.LoginPage.ToString(), typeof(LoginActivity));
+            // The carrier profile key opens HomeActivity, not a dedicated profile activity.
+            navigationService.Configure(Enumerators.Views.CarrierProfilePage.ToString(), typeof(HomeActivity));
+            navigationService.Configure(Enumerators.Views.ResetPassword.ToString(), typeof(ResetPasswordActivity));
+
+            return navigationService;
+        }
+    }
+}
