@@ -11,6 +11,7 @@ namespace LanroNor.Common
     [Flags]
     public enum Features : long
     {
+        None = 0,
         [Display(ResourceType = typeof(Resources.Customer), Name = "FeaturesReportingTool", Description = "FeaturesReportingToolDescription")]
         ReportingTool = 1,
         /// <summary>

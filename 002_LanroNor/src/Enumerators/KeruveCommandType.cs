@@ -69,5 +69,11 @@ namespace LanroNor.Enumerators
 		/// </summary>
 		[KeruveMessageCode(Code = "update", ResponseType = typeof(KeruveAsyncActionResultDTO)), Display(ResourceType = typeof(LanroNor.Common.Resources.Keruve), Name = "CommandUpdateFirmware")]
 		UpdateFirmware,
+
+		/// <summary>
+		/// Sent by name (command=ForceLocate); a locate that the device carries out at once.
+		/// </summary>
+		[KeruveMessageCode(Code = "locate", ResponseType = typeof(KeruveAsyncActionResultDTO)), Display(ResourceType = typeof(LanroNor.Common.Resources.Keruve), Name = "CommandLocate")]
+		ForceLocate,
 	}
 }

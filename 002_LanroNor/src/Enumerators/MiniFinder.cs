@@ -544,5 +544,12 @@ namespace LanroNor.Enumerators
         [MiniFinderMessageCode(Code = "STATUS", IsGprsSetting = false)]
         [Display(ResourceType = typeof(MiniFinder), Name = "Status")]
         GetStatus,
+
+        /// <summary>
+        /// Reboot, sent by name (command=Reboot9The)
+        /// </summary>
+        [MiniFinderMessageCode(Code = "REBOOT", IsGprsSetting = false)]
+        [Display(ResourceType = typeof(MiniFinder), Name = "RebootDevice")]
+        Reboot9The,
     }
 }

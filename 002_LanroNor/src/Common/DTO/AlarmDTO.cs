@@ -1,4 +1,3 @@
-using Elicit.Common.Portable.Linq;
 using Elicit.Common.Portable.Model;
 using LanroNor.Common.Enumerators;
 using System;

@@ -1,4 +1,3 @@
-using Elicit.Common.Portable.Linq;
 using LanroNor.Common.Enumerators;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanroNor.Common.Enumerators;
 using Elicit.Common.Portable.Model;
-using LanroNor.Common.DTO.Customer;
 
 namespace LanroNor.Common.DTO
 {

@@ -1,5 +1,4 @@
 using Elicit.Common.Portable.Model;
-using LanroNor.Common.DTO.Customer;
 using LanroNor.Common.Enumerators;
 using System;
 using System.Collections.Generic;

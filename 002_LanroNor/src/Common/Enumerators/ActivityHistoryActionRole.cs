@@ -17,37 +17,37 @@ namespace LanroNor.Common.Enumerators
         [Display(ResourceType = typeof(ActivityHistory), Name = "UnknownRole")]
         Unknown = 0,
 
-        [Display(ResourceType = typeof(Role), Name = "SystemAdmin")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "SystemAdmin")]
         SystemAdmin = 1,
 
-        [Display(ResourceType = typeof(Role), Name = "CustomerAdmin")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "CustomerAdmin")]
         CustomerAdmin = 2,
 
-        [Display(ResourceType = typeof(Role), Name = "Org2OperationsAdmin")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "Org2OperationsAdmin")]
         Org2OperationsAdmin = 3,
 
-        [Display(ResourceType = typeof(Role), Name = "DepartmentAdmin")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "DepartmentAdmin")]
         DepartmentAdmin = 4,
 
-        [Display(ResourceType = typeof(Role), Name = "AlarmRecipient")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "AlarmRecipient")]
         AlarmRecipient = 5,
 
-        [Display(ResourceType = typeof(Role), Name = "CarrierRelative")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "CarrierRelative")]
         CarrierRelative = 6,
 
-        [Display(ResourceType = typeof(Role), Name = "InformationOwner")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "InformationOwner")]
         InformationOwner = 7,
 
-        [Display(ResourceType = typeof(Role), Name = "Guest")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "Guest")]
         Guest = 8,
 
-        [Display(ResourceType = typeof(Role), Name = "AlarmOperator")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "AlarmOperator")]
         AlarmOperator = 9,
 
-        [Display(ResourceType = typeof(Role), Name = "AlarmTechnician")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "AlarmTechnician")]
         AlarmTechnician = 10,
 
-        [Display(ResourceType = typeof(Role), Name = "SupportStaff")]
+        [Display(ResourceType = typeof(Resources.Role), Name = "SupportStaff")]
         SupportStaff = 11,
 
         /// <summary>

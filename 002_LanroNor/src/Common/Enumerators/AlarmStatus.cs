@@ -37,5 +37,15 @@ namespace LanroNor.Common.Enumerators
         /// </summary>
         [Display(ResourceType = typeof(Resources.Alarm), Name = "AlarmStatusAlarmEnded", Description = "AlarmStatusAlarmEndedDescription")]
         AlarmEndedForUser = 6,
+
+        ManageSelf = 7,
+        GeneratedByPeriodicAlgorithm = 8,
+        GeneratedByHandlingPlan = 9,
+        Ongoing = 10,
+        Hold = 11,
+        Status1 = 12,
+        BeingHandled = 13,
+        Canceled = 14,
+        Rescinded = 15,
     }
 }

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 namespace LanroNor.Common.Enumerators
 {
     /// <summary>
-    /// Values fall in three numeric groups: 0 to 17, from 1001 and from 2001; the gaps are part of
+    /// Values fall in three numeric groups: 0 to 19, from 1001 and from 2001; the gaps are part of
     /// the numbering, so a new member needs its own explicit value and no existing number may be
     /// reused or changed.
     /// </summary>
@@ -121,6 +121,12 @@ namespace LanroNor.Common.Enumerators
         [Display(ResourceType = typeof(AlarmTypes), Name = "Reactivated", Description = "ReactivatedDescription")]
         Reactivated = 17,
 
+        [Display(ResourceType = typeof(AlarmTypes), Name = "DrugTest", Description = "DrugTestDescription")]
+        DrugTest = 18,
+
+        [Display(ResourceType = typeof(AlarmTypes), Name = "General", Description = "GeneralDescription")]
+        General = 19,
+
         /// <summary>
         ///     Visar om enhet signalerar trygghet i Safety state
         /// </summary>
@@ -174,6 +180,25 @@ namespace LanroNor.Common.Enumerators
         /// </summary>
         [Display(ResourceType = typeof(AlarmTypes), Name = "Epilepsy", Description = "EpilepsyDescription")]
         Epilepsy = 1009,
+
+        /// <summary>
+        /// Smoke, door and fire alarms that have an action plan; they show the texts of Smoke,
+        /// Door and Fire.
+        /// </summary>
+        [Display(ResourceType = typeof(AlarmTypes), Name = "Smoke", Description = "SmokeDescription")]
+        Smoke1 = 1010,
+
+        [Display(ResourceType = typeof(AlarmTypes), Name = "Door", Description = "DoorDescription")]
+        Door1 = 1011,
+
+        [Display(ResourceType = typeof(AlarmTypes), Name = "Fire", Description = "FireDescription")]
+        Fire1 = 1012,
+
+        [Display(ResourceType = typeof(AlarmTypes), Name = "OpenDoor", Description = "OpenDoorDescription")]
+        OpenDoor = 1013,
+
+        [Display(ResourceType = typeof(AlarmTypes), Name = "OverHeating", Description = "OverHeatingDescription")]
+        OverHeating = 1014,
 
         /// <summary>
         ///     Nätet har slagits av

@@ -9,5 +9,7 @@ namespace LanroNor.Common.Enumerators
         Declined = 1,
         Accepted = 2,
         Charging = 3,
+        Speaker = 4,
+        CarrierLocate = 5,
     }
 }

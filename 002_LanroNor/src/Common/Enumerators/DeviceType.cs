@@ -67,6 +67,27 @@ namespace LanroNor.Common.Enumerators
         /// The Doro Care device
         /// </summary>
         [DeviceTypeDefinition(new GeoFenceShape[] { }, GeoFenceOnDevice = false)]
-        DoroCare = 9
+        DoroCare = 9,
+
+        [DeviceTypeDefinition(new GeoFenceShape[] { }, GeoFenceOnDevice = false)]
+        Alcohol = 10,
+
+        [DeviceTypeDefinition(new GeoFenceShape[] { }, GeoFenceOnDevice = false)]
+        AlcoholSwedbit = 11,
+
+        [DeviceTypeDefinition(new GeoFenceShape[] { }, GeoFenceOnDevice = false)]
+        Breathalyzer = 12,
+
+        [DeviceTypeDefinition(new GeoFenceShape[] { }, GeoFenceOnDevice = false)]
+        PulseDrugScreen = 13,
+
+        [DeviceTypeDefinition(new GeoFenceShape[] { }, GeoFenceOnDevice = false)]
+        Button = 14,
+
+        [DeviceTypeDefinition(new GeoFenceShape[] { }, GeoFenceOnDevice = false)]
+        FingerPrint = 15,
+
+        [DeviceTypeDefinition(new GeoFenceShape[] { }, GeoFenceOnDevice = false)]
+        ConPatchRespiratoryCapnography = 16
     }
 }

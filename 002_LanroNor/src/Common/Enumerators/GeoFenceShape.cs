@@ -16,6 +16,9 @@ namespace LanroNor.Common.Enumerators
         Circle = 1,
 
         [Display(ResourceType = typeof(GeoFence), Name = "ShapeHexagon")]
-        Hexagon = 2
+        Hexagon = 2,
+
+        [Display(ResourceType = typeof(GeoFence), Name = "ShapeRectangle")]
+        Rectangle = 3
     }
 }

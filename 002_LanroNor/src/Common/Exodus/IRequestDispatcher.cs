@@ -1,4 +1,3 @@
-using LanroNor.Common.Exodus.Messages.Core;
 using System.Threading.Tasks;
 
 namespace LanroNor.Common.Exodus

@@ -150,8 +150,8 @@ namespace LanroNor.Common.Extensions
                         SatellitesInView = SatellitesInView
                     };
                     break;
-                case MiniFinderMessageCode.FirmwareUpdateResultSuccess:             // firmware update success
-                case MiniFinderMessageCode.FirmwareUpdateResultFail:                // firmware update fail
+                case MiniFinderMessageCode.FirmwareUpdateOK:                        // firmware update success
+                case MiniFinderMessageCode.FirmwareUpdateError:                     // firmware update fail
                     if (parameters.Length < 4)
                     {
                         return MiniFinderCommand.UnknownCommand;
@@ -162,7 +162,7 @@ namespace LanroNor.Common.Extensions
                     bool success = parameters[3] == "ok";
                     finalCommand = new MiniFinderFWUpdateResultCommand
                     {
-                        Code = success ? MiniFinderMessageCode.FirmwareUpdateResultSuccess : MiniFinderMessageCode.FirmwareUpdateResultFail,
+                        Code = success ? MiniFinderMessageCode.FirmwareUpdateOK : MiniFinderMessageCode.FirmwareUpdateError,
                         Success = success
                     };
                     break;
@@ -295,8 +295,8 @@ namespace LanroNor.Common.Extensions
                         SatellitesInView = SatellitesInView
                     };
                     break;
-                case NanoMessageCode.FirmwareUpdateResultSuccess:             // firmware update success
-                case NanoMessageCode.FirmwareUpdateResultFail:                // firmware update fail
+                case NanoMessageCode.FirmwareUpdateOK:                        // firmware update success
+                case NanoMessageCode.FirmwareUpdateError:                     // firmware update fail
                     if (parameters.Length < 4)
                     {
                         return NanoCommand.UnknownCommand;
@@ -306,7 +306,7 @@ namespace LanroNor.Common.Extensions
                     bool success = parameters[3] == "ok";
                     finalCommand = new NanoFWUpdateResultCommand
                     {
-                        Code = success ? NanoMessageCode.FirmwareUpdateResultSuccess : NanoMessageCode.FirmwareUpdateResultFail,
+                        Code = success ? NanoMessageCode.FirmwareUpdateOK : NanoMessageCode.FirmwareUpdateError,
                         Success = success
                     };
                     break;

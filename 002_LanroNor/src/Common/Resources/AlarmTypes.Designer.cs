@@ -249,6 +249,24 @@ namespace LanroNor.Common.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Drug test.
+        /// </summary>
+        public static string DrugTest {
+            get {
+                return ResourceManager.GetString("DrugTest", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Drug test description.
+        /// </summary>
+        public static string DrugTestDescription {
+            get {
+                return ResourceManager.GetString("DrugTestDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Emergency call has not been received for a preset number of hours..
         /// </summary>
         public static string EmergencyNoCall {
@@ -371,6 +389,24 @@ namespace LanroNor.Common.Resources {
         public static string FireDescription {
             get {
                 return ResourceManager.GetString("FireDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to General.
+        /// </summary>
+        public static string General {
+            get {
+                return ResourceManager.GetString("General", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to General description.
+        /// </summary>
+        public static string GeneralDescription {
+            get {
+                return ResourceManager.GetString("GeneralDescription", resourceCulture);
             }
         }
         
@@ -794,6 +830,42 @@ namespace LanroNor.Common.Resources {
         public static string NotificationTextOverSpeedTitle {
             get {
                 return ResourceManager.GetString("NotificationTextOverSpeedTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Open door.
+        /// </summary>
+        public static string OpenDoor {
+            get {
+                return ResourceManager.GetString("OpenDoor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Open door description.
+        /// </summary>
+        public static string OpenDoorDescription {
+            get {
+                return ResourceManager.GetString("OpenDoorDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Over heating.
+        /// </summary>
+        public static string OverHeating {
+            get {
+                return ResourceManager.GetString("OverHeating", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Over heating description.
+        /// </summary>
+        public static string OverHeatingDescription {
+            get {
+                return ResourceManager.GetString("OverHeatingDescription", resourceCulture);
             }
         }
         

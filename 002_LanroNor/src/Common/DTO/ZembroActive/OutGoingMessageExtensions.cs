@@ -3,6 +3,7 @@ using Elicit.Common.Portable.Model;
 using LanroNor.Common.DTO.ZembroActive.Outgoing;
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace LanroNor.Common.DTO.ZembroActive
 {
@@ -19,7 +20,7 @@ namespace LanroNor.Common.DTO.ZembroActive
             this IOutgoingMessage<T> msg,
             Dictionary<string, string> queryParams)
         {
-            var attr = typeof(T).GetCustomAttribute<EndPointUrl>();
+            var attr = typeof(T).GetCustomAttribute<EndPointUrlAttribute>();
 
             var url = attr?.Url;
             // A blank path or no parameters returns the path unchanged.

@@ -76,7 +76,7 @@ namespace Elicit.Common.Portable.Extensions
             if (typeof(T).Name.Contains("PagedListContainer"))
             {
                 targetType = targetType.GetTypeInfo().GenericTypeArguments[0];
-                var customAttribute = targetType.GetCustomAttribute<EndPointUrl>();
+                var customAttribute = targetType.GetCustomAttribute<EndPointUrlAttribute>();
 
                 if (customAttribute == null)
                 {
@@ -88,7 +88,7 @@ namespace Elicit.Common.Portable.Extensions
             }
             else
             {
-                var customAttribute = targetType.GetCustomAttribute<EndPointUrl>();
+                var customAttribute = targetType.GetCustomAttribute<EndPointUrlAttribute>();
 
                 if (customAttribute == null)
                 {

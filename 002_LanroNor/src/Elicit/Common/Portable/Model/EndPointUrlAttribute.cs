@@ -13,6 +13,8 @@ namespace Elicit.Common.Portable.Model
         public string Url { get; // ReSharper disable once InconsistentNaming
             set; }
 
+        public string UrlPaged { get; set; }
+
         // ReSharper disable once InconsistentNaming
         public RequestType requestType { get; set; } = RequestType.Get;
 

@@ -11,7 +11,7 @@ namespace LanroNor.Common.Exodus.Messages.Queries.Carriers
         public int DepartmentId { get; }
         public bool ShowDisabledCarriers { get; }
 
-        public GetMinCarriersByDepartmentRequest(int departmentId, bool showDisabledCarriers)
+        public GetMinCarriersByDepartmentRequest(int departmentId, bool showDisabledCarriers = false)
         {
             DepartmentId = departmentId;
             ShowDisabledCarriers = showDisabledCarriers;
