@@ -495,6 +495,13 @@ namespace RendaVan.Service
 		{
 			//Load saved credentials!!!
 			_authHeaders = SetAuthHeaders();
+			// RENDAVAN_SERVER_URL, when set, points the client at that server instead.
+			var serverUrl = Environment.GetEnvironmentVariable("RENDAVAN_SERVER_URL");
+			if (!string.IsNullOrEmpty(serverUrl))
+			{
+				_baseUrl = serverUrl;
+				return;
+			}
 			if (useTestServer)
 			{
 				_baseUrl = "https://api-test.service.example";
@@ -765,7 +772,7 @@ namespace RendaVan.Service
 			var commandRequest = new AddAlarmEventRequest(new AlarmEventDTO
 			{
 				Date = DateTime.Now,
-				Type = AlarmEventType.MobileUserNote,
+				Type = AlarmEventType.CustomNote,
 				Notes = note
 			}, alarmId, null, userId);
 

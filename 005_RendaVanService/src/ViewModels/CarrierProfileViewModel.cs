@@ -167,7 +167,7 @@ namespace RendaVan.Service.ViewModels
         /// comes from one of the listed device types or is a drug test.
         /// </summary>
         public bool ShowPhoneButton =>
-            CurrentActiveAlarm?.Status.Equals(LanroNor.Common.Enumerators.AlarmStatus.Accepted) == true ||
+            CurrentActiveAlarm?.Status.Equals(LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted) == true ||
             CurrentActiveAlarm?.Status.Equals(LanroNor.Common.Enumerators.AlarmStatus.ManageSelf) == true ||
             CurrentActiveAlarm?.Device?.DeviceType.Equals(DeviceType.Alcohol) == true ||
             CurrentActiveAlarm?.Device?.DeviceType.Equals(DeviceType.AlcoholSwedbit) == true ||
@@ -183,7 +183,7 @@ namespace RendaVan.Service.ViewModels
         /// handles differently.
         /// </summary>
         public bool ShowForceLocateButton => Devices?.Any(a => 
-            a.DeviceType == DeviceType.GpsTagg || a.DeviceType == DeviceType.Breathalyzer) == true;
+            a.DeviceType == DeviceType.Keruve || a.DeviceType == DeviceType.Breathalyzer) == true;
 
         public string ActiveAlarmTitle
         {
@@ -369,11 +369,11 @@ namespace RendaVan.Service.ViewModels
                     Set(ref _activeTrace, value);
                     TraceStarted = value.StartDate;
                     ActiveTraceId = value.Id;
-                    if (ActiveTrace.ReasonType.Equals(TraceReasonType.HandlingPlan))
+                    if (ActiveTrace.ReasonType.Equals(TraceReasonType.ActionPlan))
                     {
                         TraceReason = " " + AccordingToHandlingPlan;
                     }
-                    else if (ActiveTrace.ReasonType.Equals(TraceReasonType.HealthRisk))
+                    else if (ActiveTrace.ReasonType.Equals(TraceReasonType.LifaAndHealthRisk))
                     {
                         TraceReason = " " + HealthRisk;
                     }
@@ -400,7 +400,7 @@ namespace RendaVan.Service.ViewModels
                     AlarmStarted = value.CreatedDate;
                     // The status shown is this alarm's own user event. If no UserAlarms entry
                     // matches the alarm id, it defaults to Accepted.
-                    AlarmStatus = value.UserAlarms.Find(a => a.AlarmId == value.Id)?.Type ?? AlarmEventType.Accepted;
+                    AlarmStatus = value.UserAlarms.Find(a => a.AlarmId == value.Id)?.Type ?? AlarmEventType.AlarmAccepted;
                     IsAlarmActive = true;
                 }
             }
@@ -525,7 +525,7 @@ namespace RendaVan.Service.ViewModels
                 {
                     Unauthorized = true;
                 }
-                else if (AlarmStatus.Equals(AlarmEventType.Handled))
+                else if (AlarmStatus.Equals(AlarmEventType.AlarmHandled))
                 {
                     Messenger.Default.Send(new AlarmHandledMessage());
                 }
@@ -569,7 +569,7 @@ namespace RendaVan.Service.ViewModels
                 {
                     Unauthorized = true;
                 }
-                else if (AlarmStatus.Equals(AlarmEventType.AtCarrier))
+                else if (AlarmStatus.Equals(AlarmEventType.ArrivedAtCarrier))
                 {
                     Messenger.Default.Send(new AlarmArrivedAtCarrierMessage());
                 }
@@ -958,8 +958,8 @@ namespace RendaVan.Service.ViewModels
 
         /// <summary>
         /// Picks the plan title and plan from the alarm type and its status. Created and both
-        /// generated statuses share the first plan, Accepted maps to the plan ending in 1, and
-        /// ManageSelf to the plan ending in 2. Other statuses leave the plan unchanged. With no
+        /// generated statuses share the Received plan, Accepted maps to the Accepted plan, and
+        /// ManageSelf to the ManageYourself plan. Other statuses leave the plan unchanged. With no
         /// active alarm, the plan follows whether a trace is running. The returned value is always
         /// false.
         /// </summary>
@@ -983,19 +983,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = GeoFenceAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SafetyState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OutsideSecurityAreaAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = GeoFenceAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SafetyState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OutsideSecurityAreaAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = GeoFenceAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SafetyState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OutsideSecurityAreaAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1003,23 +1003,23 @@ namespace RendaVan.Service.ViewModels
                                 }
                             }
                             break;
-                        case AlarmType.HeartBeat:
+                        case AlarmType.DeviceInactive:
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = HeartBeatAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.HeartBeat);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.NoConnectionToDeviceAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = HeartBeatAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.HeartBeat1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.NoConnectionToDeviceAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = HeartBeatAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.HeartBeat2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.NoConnectionToDeviceAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1027,23 +1027,23 @@ namespace RendaVan.Service.ViewModels
                                 }
                             }
                             break;
-                        case AlarmType.LowBattery:
+                        case AlarmType.BatteryLow:
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = LowBatteryAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.LowBattery);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.LowBatteryAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = LowBatteryAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.LowBattery1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.LowBatteryAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = LowBatteryAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.LowBattery2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.LowBatteryAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1055,19 +1055,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = ManualAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DrugTest);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.ManualAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = ManualAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DrugTest1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.ManualAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = ManualAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DrugTest2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.ManualAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1079,19 +1079,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = ActiveAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Red);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.ActiveAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = ActiveAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Red1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.ActiveAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = ActiveAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Red2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.ActiveAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1099,23 +1099,23 @@ namespace RendaVan.Service.ViewModels
                                 }
                             }
                             break;
-                        case AlarmType.Button:
+                        case AlarmType.AlarmButton:
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = ButtonAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Button);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.AlarmButtonAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = ButtonAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Button1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.AlarmButtonAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = ButtonAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Button2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.AlarmButtonAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1127,19 +1127,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = BeaconEnterAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconEnterState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconEnterAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = BeaconEnterAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconEnterState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconEnterAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = BeaconEnterAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconEnterState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconEnterAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1151,19 +1151,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = BeaconExitAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconExitState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconExitAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = BeaconExitAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconExitState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconExitAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = BeaconExitAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconExitState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BeaconExitAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1175,19 +1175,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = BedAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BedState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BedAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = BedAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BedState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BedAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = BedAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BedState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.BedAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1199,19 +1199,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = DeviceOffAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOffState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOffAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = DeviceOffAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOffState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOffAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = DeviceOffAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOffState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOffAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedömma från fall till fall
@@ -1223,19 +1223,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = DeviceOnAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOnState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOnAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = DeviceOnAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOnState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOnAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = DeviceOnAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOnState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DeviceOnAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1248,19 +1248,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = DoorAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DoorState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DoorAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = DoorAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DoorState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DoorAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = DoorAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DoorState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.DoorAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1272,19 +1272,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = EnuresisAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EnuresisState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EnuresisAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = EnuresisAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EnuresisState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EnuresisAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = EnuresisAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EnuresisState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EnuresisAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1296,19 +1296,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = EpilepsyAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EpilepsyState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EpilepsyAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = EpilepsyAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EpilepsyState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EpilepsyAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = EpilepsyAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EpilepsyState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.EpilepsyAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1320,19 +1320,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = FallAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = FallAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = FallAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1344,19 +1344,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = FallDownAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallDown);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallDownAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = FallDownAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallDown1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallDownAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = FallDownAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallDown2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FallDownAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1368,19 +1368,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = FireAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FireState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FireAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = FireAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FireState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FireAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = FireAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FireState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.FireAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1388,23 +1388,23 @@ namespace RendaVan.Service.ViewModels
                                 }
                             }
                             break;
-                        case AlarmType.Geo:
+                        case AlarmType.GeoFenceEnter:
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = GeofenceEnterAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.GeofenceEnterState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.InsideSecurityAreaAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = GeofenceEnterAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.GeofenceEnterState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.InsideSecurityAreaAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = GeofenceEnterAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.GeofenceEnterState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.InsideSecurityAreaAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1416,19 +1416,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = OverSpeedAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OverSpeedState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OverSpeedAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = OverSpeedAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OverSpeedState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OverSpeedAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = OverSpeedAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OverSpeedState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.OverSpeedAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedömma från fall till fall
@@ -1440,19 +1440,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = SafetyAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Safety);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SafetyAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = SafetyAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Safety1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SafetyAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = SafetyAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Safety2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SafetyAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedømma från fall till fall
@@ -1464,19 +1464,19 @@ namespace RendaVan.Service.ViewModels
                             {
                                 switch (CurrentActiveAlarm.Status)
                                 {
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Created:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmCreated:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByPeriodicAlgorithm:
                                     case LanroNor.Common.Enumerators.AlarmStatus.GeneratedByHandlingPlan:
                                         CurrentPlanTitle = SmokeAlarmRecevied;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SmokeState);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SmokeAlarmReceived);
                                         break;
-                                    case LanroNor.Common.Enumerators.AlarmStatus.Accepted:
+                                    case LanroNor.Common.Enumerators.AlarmStatus.AlarmAccepted:
                                         CurrentPlanTitle = SmokeAlarmAccepted;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SmokeState1);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SmokeAlarmAccepted);
                                         break;
                                     case LanroNor.Common.Enumerators.AlarmStatus.ManageSelf:
                                         CurrentPlanTitle = SmokeAlarmManageYourself;
-                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SmokeState2);
+                                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SmokeAlarmManageYourself);
                                         break;
                                     default:
                                         //Bedömma från fall till fall
@@ -1491,12 +1491,12 @@ namespace RendaVan.Service.ViewModels
                     if (IsTraceActive)
                     {
                         CurrentPlanTitle = SearchStarted;
-                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.Started);
+                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.SearchStarted);
                     }
                     else
                     {
                         CurrentPlanTitle = AHeadOfSearch;
-                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.NotStarted);
+                        CurrentPlan = await GetActionPlanByType(LanroNor.Common.Enumerators.ActionPlanType.AHeadOfSearch);
                     }
                 }
             }
@@ -1663,9 +1663,9 @@ namespace RendaVan.Service.ViewModels
                 APIResponseModel<bool> apiResponse;
                 // GPS tags take priority: if any exist, only they get a force-locate. Otherwise
                 // every breathalyzer gets a reboot request, and the list can be empty.
-                if (Devices.Any(a => a.DeviceType == DeviceType.GpsTagg))
+                if (Devices.Any(a => a.DeviceType == DeviceType.Keruve))
                 {
-                    devices = Devices.FindAll(a => a.DeviceType == DeviceType.GpsTagg);
+                    devices = Devices.FindAll(a => a.DeviceType == DeviceType.Keruve);
                     apiResponse = await _service.SendForceLocate(devices, CurrentUser);
                 }
                 else

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using RendaVan.Service.Interfaces;
 using GalaSoft.MvvmLight.Ioc;
 using RendaVan.Domain;
 using Plugin.Connectivity;
