@@ -1,5 +1,5 @@
 using GalaSoft.MvvmLight.Views;
-using RendaVan.Common;
+using Enumerators = RendaVan.Common.Enumerators;
 using RendaVan.Droid.Activities;
 using RendaVan.Droid.Activities.Login;
 
@@ -15,9 +15,9 @@ namespace RendaVan.Droid
             var navigationService = new NavigationService();
             // Keys are the enum names as strings, so renaming an enum member breaks navigation to
             // that view.
-            navigationService.Configure(Enumerators.Views.LoginPage.ToString(), typeof(LoginActivity));
-            // The carrier profile key opens HomeActivity, not a dedicated profile activity.
-            navigationService.Configure(Enumerators.Views.CarrierProfilePage.ToString(), typeof(HomeActivity));
+            navigationService.Configure(Enumerators.Views.Login.ToString(), typeof(LoginActivity));
+            // The home key opens HomeActivity, which also shows the carrier profiles.
+            navigationService.Configure(Enumerators.Views.Home.ToString(), typeof(HomeActivity));
             navigationService.Configure(Enumerators.Views.ResetPassword.ToString(), typeof(ResetPasswordActivity));
 
             return navigationService;

@@ -209,9 +209,9 @@ namespace RendaVan.Droid.Adapters
                             expandablerow_background.SetBackgroundColor(new Color(ContextCompat.GetColor(_homeActivity, Resource.Color.readAlarm)));
                         }
 
-                        // Only Panik alarms change the icon. All other types keep the icon from
+                        // Only alarm-button (panic) alarms change the icon. All other types keep the icon from
                         // the layout.
-                        if (carrierFleet.Type == LanroNor.Common.Enumerators.AlarmType.Panik)
+                        if (carrierFleet.Type == LanroNor.Common.Enumerators.AlarmType.AlarmButton)
                         {
                             image.SetImageResource(Resource.Drawable.ic_alarm);
                         }
@@ -244,7 +244,7 @@ namespace RendaVan.Droid.Adapters
                             expandablerow_background.SetBackgroundColor(new Color(ContextCompat.GetColor(_homeActivity, Resource.Color.readAlarm)));
                         }
 
-                        if (carrierFleet1.Type == LanroNor.Common.Enumerators.AlarmType.Panik)
+                        if (carrierFleet1.Type == LanroNor.Common.Enumerators.AlarmType.AlarmButton)
                         {
                             image.SetImageResource(Resource.Drawable.ic_alarm);
                         }
@@ -285,7 +285,7 @@ namespace RendaVan.Droid.Adapters
                         expandablerow_background.SetBackgroundColor(new Color(ContextCompat.GetColor(_homeActivity, Resource.Color.readAlarm)));
                     }
 
-                    if (carrierFleet.Type == LanroNor.Common.Enumerators.AlarmType.Panik)
+                    if (carrierFleet.Type == LanroNor.Common.Enumerators.AlarmType.AlarmButton)
                     {
                         image.SetImageResource(Resource.Drawable.ic_alarm);
                     }
@@ -316,7 +316,7 @@ namespace RendaVan.Droid.Adapters
                         expandablerow_background.SetBackgroundColor(new Color(ContextCompat.GetColor(_homeActivity, Resource.Color.readAlarm)));
                     }
 
-                    if (carrierFleet.Type == LanroNor.Common.Enumerators.AlarmType.Panik)
+                    if (carrierFleet.Type == LanroNor.Common.Enumerators.AlarmType.AlarmButton)
                     {
                         image.SetImageResource(Resource.Drawable.ic_alarm);
                     }

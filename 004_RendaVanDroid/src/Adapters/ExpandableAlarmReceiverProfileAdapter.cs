@@ -1,6 +1,5 @@
 using LanroNor.Common.DTO;
 using RendaVan.Droid.Activities;
-using RendaVan.Service.Interfaces;
 using RendaVan.Service.ViewModels;
 using System;
 

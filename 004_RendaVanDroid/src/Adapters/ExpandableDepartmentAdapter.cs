@@ -195,7 +195,7 @@ namespace RendaVan.Droid.Adapters
                                 color.SetBackgroundColor(new Color(ContextCompat.GetColor(Activity, Resource.Color.alarmPendingAnswer)));
                                 cleanRow.FindViewById<TextView>(Resource.Id.cancelled).Visibility = ViewStates.Visible;
                             }
-                            else if (alarm != null && alarm.Status == AlarmStatus.Created)
+                            else if (alarm != null && alarm.Status == AlarmStatus.AlarmCreated)
                             {
                                 color.SetBackgroundColor(new Color(ContextCompat.GetColor(Activity, Resource.Color.alarmCreated)));
                             }
@@ -266,7 +266,7 @@ namespace RendaVan.Droid.Adapters
 
             if (groupPos == 0)
             {
-                homeActivity.LoadFragment(new CarrierProfileContainerFragment(profileViewType: 1, CarrierList[childPos]));
+                homeActivity.LoadFragment(new CarrierProfileContainerFragment(selectedTabIndex: 1, CarrierList[childPos]));
             }
             else
             {
@@ -277,7 +277,7 @@ namespace RendaVan.Droid.Adapters
         public void ShowCarrierDetails(int childPosition)
         {
             var homeActivity = Activity as HomeActivity;
-            homeActivity.LoadFragment(new CarrierProfileContainerFragment(profileViewType: 0, CarrierList[childPosition]));
+            homeActivity.LoadFragment(new CarrierProfileContainerFragment(selectedTabIndex: 0, CarrierList[childPosition]));
         }
 
         void SetupBindings()

@@ -217,14 +217,14 @@ namespace RendaVan.Droid.DialogFragments
         /// <summary>
         /// Turns the visibility of the sections into the values that are reported. Person not
         /// reached: every field is forced to the not-arrived state. Person reached but situation
-        /// not registered: only the condition becomes NotArrived, and consent and acceptance keep
+        /// not registered: only the condition becomes NotRegistered, and consent and acceptance keep
         /// their answers.
         /// </summary>
         private async void Save_Click(object sender, System.EventArgs e)
         {
             if (ContactedWithPerson.Visibility == ViewStates.Gone)
             {
-                CarrierProfileViewModel.HealthCondition = CarrierHealthCondition.NotArrived;
+                CarrierProfileViewModel.HealthCondition = CarrierHealthCondition.NotRegistered;
                 CarrierProfileViewModel.IsConsenting = false;
                 CarrierProfileViewModel.IsContactAccepted = false;
                 // The notes are replaced by the view model's NotArrivedToCarrier text, so anything
@@ -233,7 +233,7 @@ namespace RendaVan.Droid.DialogFragments
             }
             else if (ContactedWithPerson.Visibility == ViewStates.Visible && RegisterSituationLayout.Visibility == ViewStates.Gone)
             {
-                CarrierProfileViewModel.HealthCondition = CarrierHealthCondition.NotArrived;
+                CarrierProfileViewModel.HealthCondition = CarrierHealthCondition.NotRegistered;
             }
             // The dialog does not close itself after sending. It closes when the arrival message
             // arrives or when Cancel is pressed.

@@ -215,21 +215,21 @@ namespace RendaVan.Droid.DialogFragments
             // HasGivenConsent in step with the stored consent of the device just picked.
             var consentType = _chosenDevice.ConsentType;
 
-            if(consentType == ConsentType.HasGivenConsent)
+            if(consentType == ConsentType.Accepted)
             {
                 HasConsented.Checked = true;
                 HasNotConsented.Checked = false;
                 Charging.Checked = false;
             }
 
-            if(consentType == ConsentType.HasNotGivenConsent)
+            if(consentType == ConsentType.Declined)
             {
                 HasNotConsented.Checked = true;
                 HasConsented.Checked = false;
                 Charging.Checked = false;
             }
 
-            if (consentType == ConsentType.HasNotGivenConsentCharging)
+            if (consentType == ConsentType.Charging)
             {
                 Charging.Checked = true;
                 HasConsented.Checked = false;
@@ -252,15 +252,15 @@ namespace RendaVan.Droid.DialogFragments
             // matches, HasGivenConsent keeps its previous value.
             if (radioButtonText.Equals(CarrierProfileViewModel.HasGivenConsent))
             {
-                HasGivenConsent = ConsentType.HasGivenConsent;
+                HasGivenConsent = ConsentType.Accepted;
             }
             else if (radioButtonText.Equals(CarrierProfileViewModel.HasNotGivenConsent))
             {
-                HasGivenConsent = ConsentType.HasNotGivenConsent;
+                HasGivenConsent = ConsentType.Declined;
             }
             else if (radioButtonText.Equals(CarrierProfileViewModel.HasNotGivenConsentCharging))
             {
-                HasGivenConsent = ConsentType.HasNotGivenConsentCharging;
+                HasGivenConsent = ConsentType.Charging;
             }
 
             if (_chosenDevice != CarrierProfileViewModel.CurrentDevice)
@@ -287,9 +287,9 @@ namespace RendaVan.Droid.DialogFragments
                 _chosenDevice.ConsentType = previousConsentType;
                 // Restores the radio buttons to match the device's consent as it was before the
                 // save.
-                Charging.Checked = previousConsentType == ConsentType.HasNotGivenConsentCharging;
-                HasConsented.Checked = previousConsentType == ConsentType.HasGivenConsent;
-                HasNotConsented.Checked = previousConsentType == ConsentType.HasNotGivenConsent;
+                Charging.Checked = previousConsentType == ConsentType.Charging;
+                HasConsented.Checked = previousConsentType == ConsentType.Accepted;
+                HasNotConsented.Checked = previousConsentType == ConsentType.Declined;
             }
             else
             {

@@ -117,13 +117,13 @@ namespace RendaVan.Droid.DialogFragments
             CreateButtonClickable();
             var radioButton = _view.FindViewById<RadioButton>(e.CheckedId);
             string radioButtonText = radioButton.Text;
-            TraceReasonType res = TraceReasonType.AccordingToHandlingPlan;
+            TraceReasonType res = TraceReasonType.ActionPlan;
 
             // The reason is matched by the button's label text. These strings must be unique and
             // match the bound labels.
             if (radioButtonText.Equals(CarrierProfileViewModel.AccordingToHandlingPlan))
             {
-                res = TraceReasonType.AccordingToHandlingPlan;
+                res = TraceReasonType.ActionPlan;
                 // Switching to one of the fixed reasons clears any comment, so text typed for
                 // "other" is not sent with them.
                 MotiveSearchComment.Text = string.Empty;
@@ -131,7 +131,7 @@ namespace RendaVan.Droid.DialogFragments
             }
             else if (radioButtonText.Equals(CarrierProfileViewModel.HealthRisk))
             {
-                res = TraceReasonType.HealthRisk;
+                res = TraceReasonType.LifaAndHealthRisk;
                 MotiveSearchComment.Text = string.Empty;
                 JournalTitle.Visibility = ViewStates.Visible;
             }

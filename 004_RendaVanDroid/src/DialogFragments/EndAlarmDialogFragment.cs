@@ -65,7 +65,7 @@ namespace RendaVan.Droid.DialogFragments
             // The view model is reset to Plan and returned-home on every open, to match radio
             // buttons assumed checked by default in the layout. Otherwise a previous dialog's
             // choice would be sent.
-            CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.Plan;
+            CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.AccordingToPlan;
             CarrierProfileViewModel.IsReturnedHome = true;
 
             return _view;
@@ -90,9 +90,9 @@ namespace RendaVan.Droid.DialogFragments
             // CheckedChange also fires on uncheck, so each handler writes its value on both edges.
             // Which value ends up stored depends on the order in which the group unchecks and
             // checks its buttons.
-            ConditionPlan.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.Plan; };
-            ConditionNoAction.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.NoAction; };
-            ConditionOtherAction.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.OtherActionExplanation; };
+            ConditionPlan.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.AccordingToPlan; };
+            ConditionNoAction.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.NoActionNeeded; };
+            ConditionOtherAction.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.OtherActionNeeded; };
             ReturnedYes.CheckedChange += (s, e) => { CarrierProfileViewModel.IsReturnedHome = true; };
             ReturnedNo.CheckedChange += (s, e) => { CarrierProfileViewModel.IsReturnedHome = false; };
             // Cancel only dismisses and leaves the view model values as they are. The next open

@@ -7,7 +7,6 @@ using Android.Widget;
 using RendaVan.Droid.Activities;
 using RendaVan.Service.ViewModels;
 using LanroNor.Common.Enumerators;
-using RendaVan.Service.Common;
 using Android.Support.Design.Widget;
 using Android.Content;
 using Android.Graphics;
@@ -92,14 +91,14 @@ namespace RendaVan.Droid.DialogFragments
             TraceReasonType type = new TraceReasonType();
             if (text.Equals(CarrierProfileViewModel.AccordingToHandlingPlan))
             {
-                type = TraceReasonType.AccordingToHandlingPlan;
+                type = TraceReasonType.ActionPlan;
                 // Choosing a fixed reason clears any comment typed earlier, so an old "Other" text
                 // is never sent with it.
                 MotiveComment.Text = string.Empty;
             }
             else if (text.Equals(CarrierProfileViewModel.HealthRisk))
             {
-                type = TraceReasonType.HealthRisk;
+                type = TraceReasonType.LifaAndHealthRisk;
                 MotiveComment.Text = string.Empty;
             }
             else if (text.Equals(CarrierProfileViewModel.Other))

@@ -12,7 +12,6 @@ using RendaVan.Droid.Actvities;
 using RendaVan.Droid.Activities;
 using RendaVan.Droid.Adapters;
 using RendaVan.Droid.Common;
-using RendaVan.Droid.Fragments.Base;
 using RendaVan.Service;
 using RendaVan.Service.ViewModels;
 using System;
@@ -20,8 +19,6 @@ using System.Collections.Generic;
 using Snackbar = Android.Support.Design.Widget.Snackbar;
 using System.Threading.Tasks;
 using Android.App;
-using RendaVan.Service.ViewModels.Base;
-using RendaVan.Droid.Interfaces;
 using GalaSoft.MvvmLight.Command;
 using RendaVan.Common;
 

@@ -335,15 +335,15 @@ namespace RendaVan.Droid.Fragments
             // not listed here leaves the button visibility unchanged.
             switch (CarrierProfileViewModel.CurrentActiveAlarm.Status)
             {
-                case AlarmStatus.Forwarded:
+                case AlarmStatus.AlarmForwarded:
                     {
 
                         switch (CarrierProfileViewModel.AlarmStatus)
                         {
-                            case AlarmEventType.CarrierArrived:
+                            case AlarmEventType.ArrivedAtCarrier:
                                 HandleArrivedAtCarrierAction();
                                 break;
-                            case AlarmEventType.Created:
+                            case AlarmEventType.AlarmCreated:
                                 AlarmCreatedAction();
                                 break;
 
@@ -353,14 +353,14 @@ namespace RendaVan.Droid.Fragments
                         }
                         break;
                     }
-                case AlarmStatus.Created:
+                case AlarmStatus.AlarmCreated:
                     {
                         switch (CarrierProfileViewModel.AlarmStatus)
                         {
-                            case AlarmEventType.CarrierArrived:
+                            case AlarmEventType.ArrivedAtCarrier:
                                 HandleArrivedAtCarrierAction();
                                 break;
-                            case AlarmEventType.Created:
+                            case AlarmEventType.AlarmCreated:
                                 AlarmCreatedAction();
                                 break;
 
@@ -375,10 +375,10 @@ namespace RendaVan.Droid.Fragments
                     {
                         switch (CarrierProfileViewModel.AlarmStatus)
                         {
-                            case AlarmEventType.CarrierArrived:
+                            case AlarmEventType.ArrivedAtCarrier:
                                 HandleArrivedAtCarrierAction();
                                 break;
-                            case AlarmEventType.Created:
+                            case AlarmEventType.AlarmCreated:
                                 AlarmCreatedAction();
                                 break;
 
@@ -388,14 +388,14 @@ namespace RendaVan.Droid.Fragments
                         }
                         break;
                     }
-                case AlarmStatus.Handled:
+                case AlarmStatus.AlarmHandled:
                     {
                         switch (CarrierProfileViewModel.AlarmStatus)
                         {
-                            case AlarmEventType.CarrierArrived:
+                            case AlarmEventType.ArrivedAtCarrier:
                                 HandleArrivedAtCarrierAction();
                                 break;
-                            case AlarmEventType.Created:
+                            case AlarmEventType.AlarmCreated:
                                 AlarmCreatedAction();
                                 break;
                             default:

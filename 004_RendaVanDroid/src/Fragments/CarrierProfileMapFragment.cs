@@ -21,7 +21,6 @@ using GalaSoft.MvvmLight.Helpers;
 using GalaSoft.MvvmLight.Messaging;
 using LanroNor.Common.DTO;
 using LanroNor.Common.Enumerators;
-using LanroNor.Common.Permissions;
 using RendaVan.Common;
 using RendaVan.Common.Messages;
 using RendaVan.Domain;

@@ -11,7 +11,6 @@ using Android.Support.V4.View;
 using RendaVan.Droid.Activities;
 using GalaSoft.MvvmLight.Messaging;
 using RendaVan.Common.Messages;
-using JimBobBennett.MvvmLight.AppCompat.Dispose;
 
 namespace RendaVan.Droid.Fragments
 {

@@ -5,7 +5,6 @@ using Android.Support.V4.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using JimBobBennett.MvvmLight.AppCompat.Dispose;
 using RendaVan.Droid.Activities;
 using RendaVan.Service;
 using RendaVan.Service.ViewModels;

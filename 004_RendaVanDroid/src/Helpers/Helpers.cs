@@ -14,7 +14,6 @@ using RendaVan.Common.Messages;
 using RendaVan.Droid.Activities;
 using RendaVan.Service.Contracts;
 using RendaVan.Service.ViewModels;
-using RendaVan.Service.ViewModels.Base;
 using System.Collections.Generic;
 using System.Linq;
 

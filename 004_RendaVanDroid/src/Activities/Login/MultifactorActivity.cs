@@ -154,6 +154,19 @@ namespace RendaVan.Droid.Activities.Login
             SetupBindings();
         }
 
+        /// <summary>
+        /// The shared view model outlives this screen, so its bindings are detached here; otherwise a
+        /// later login would still open home from this closed screen.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            base.OnDestroy();
+        }
+
         #region Login Event Handlers
 
         public void HideKeyboard(EditText editText)
@@ -230,6 +243,8 @@ namespace RendaVan.Droid.Activities.Login
             // Keeps MultifactorToken in step with the view model so the click handler sends the
             // current token.
             _bindings.Add(this.SetBinding(() => LoginViewModel.MultifactorToken, () => MultifactorToken, BindingMode.TwoWay));
+            // Opens home when the view model reports the completed multi-factor login.
+            _bindings.Add(this.SetBinding(() => LoginViewModel.SuccessfulLogin, () => SuccessfulLogin, BindingMode.TwoWay));
         }
 
         #endregion Setup Methods
