@@ -283,6 +283,7 @@ namespace Android.App
             State = ActivityState.Destroyed;
             OnDestroy();
             Device.DismissDialogsOf(this);
+            Device.Snackbars.RemoveAll(s => s.Owner == this);
         }
 
         internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);

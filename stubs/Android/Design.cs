@@ -297,9 +297,13 @@ namespace Android.Support.Design.Widget
             View = view;
             Text = text;
             Duration = duration;
+            Owner = view.Context?.OwnerActivity;
         }
 
         public View View { get; }
+
+        /// <summary>The activity whose view shows the bar; it goes with that activity.</summary>
+        internal Android.App.Activity Owner { get; }
 
         internal string Text { get; private set; }
 

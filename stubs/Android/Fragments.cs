@@ -897,7 +897,21 @@ namespace Android.Support.V4.View
             set => SetCurrentItem(value, true);
         }
 
-        public int OffscreenPageLimit { get; set; } = 1;
+        int _offscreenPageLimit = 1;
+
+        /// <summary>How many pages on each side of the current one are kept built (at least 1, as on Android).</summary>
+        public int OffscreenPageLimit
+        {
+            get => _offscreenPageLimit;
+            set
+            {
+                value = Math.Max(1, value);
+                if (value == _offscreenPageLimit)
+                    return;
+                _offscreenPageLimit = value;
+                RequestLayout();
+            }
+        }
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
 
@@ -932,20 +946,31 @@ namespace Android.Support.V4.View
             });
         }
 
-        /// <summary>Makes the current page: the adapter instantiates it into this pager.</summary>
+        /// <summary>Makes the current page and those within OffscreenPageLimit of it (the current one first,
+        /// then the left side, then the right); the adapter destroys the pages further away.</summary>
         internal void Populate()
         {
             if (_adapter == null || _adapter.Count == 0)
                 return;
             if (_current >= _adapter.Count)
                 _current = _adapter.Count - 1;
+            int first = Math.Max(0, _current - _offscreenPageLimit);
+            int last = Math.Min(_adapter.Count - 1, _current + _offscreenPageLimit);
             _adapter.StartUpdate(this);
-            if (!_items.TryGetValue(_current, out var item))
+            foreach (var pair in _items.Where(p => p.Key < first || p.Key > last).ToList())
             {
-                item = _adapter.InstantiateItem(this, _current);
-                _items[_current] = item;
+                _adapter.DestroyItem(this, pair.Key, pair.Value);
+                _items.Remove(pair.Key);
             }
-            _adapter.SetPrimaryItem(this, _current, item);
+            var positions = new List<int> { _current };
+            for (int p = _current - 1; p >= first; p--)
+                positions.Add(p);
+            for (int p = _current + 1; p <= last; p++)
+                positions.Add(p);
+            foreach (var position in positions)
+                if (!_items.ContainsKey(position))
+                    _items[position] = _adapter.InstantiateItem(this, position);
+            _adapter.SetPrimaryItem(this, _current, _items[_current]);
             _adapter.FinishUpdate(this);
         }
 

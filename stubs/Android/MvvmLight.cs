@@ -441,7 +441,7 @@ namespace GalaSoft.MvvmLight.Views
 {
     public class ActivityBase : Activity
     {
-        public static ActivityBase CurrentActivity { get; private set; }
+        public static ActivityBase CurrentActivity { get; internal set; }
 
         public static void GoBack()
         {
@@ -459,7 +459,7 @@ namespace GalaSoft.MvvmLight.Views
     public class NavigationService : INavigationService
     {
         readonly Dictionary<string, Type> _pages = new Dictionary<string, Type>();
-        static readonly Dictionary<Guid, object> _parameters = new Dictionary<Guid, object>();
+        internal static readonly Dictionary<Guid, object> _parameters = new Dictionary<Guid, object>();
         const string ParameterKey = "ParameterKey";
         const string RootPageKey = "-- ROOT --";
 

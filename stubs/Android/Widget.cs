@@ -199,7 +199,7 @@ namespace Android.Widget
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) { }
+        public EditText(Context context) : base(context) { Clickable = true; }
 
         public void SetSelection(int index) { }
 
@@ -213,7 +213,7 @@ namespace Android.Widget
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context) { }
+        public Button(Context context) : base(context) { Clickable = true; }
     }
 
     public class CompoundButton : Button
@@ -487,7 +487,7 @@ namespace Android.Widget
 
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context) { }
+        public ImageButton(Context context) : base(context) { Clickable = true; }
     }
 
     public class ProgressBar : View
@@ -960,7 +960,7 @@ namespace Android.Widget
         ISpinnerAdapter _adapter;
         int _reported = -1;
 
-        public Spinner(Context context) : base(context) { }
+        public Spinner(Context context) : base(context) { Clickable = true; }
 
         public ISpinnerAdapter Adapter
         {

@@ -28,6 +28,9 @@ namespace Backend
 
 		public string BaseUrl { get; }
 
+		/// <summary>The data this server holds now (for tests that check what the client changed).</summary>
+		public BackendStore Store => _store;
+
 		BackendServer(string baseUrl, BackendStore store)
 		{
 			BaseUrl = baseUrl;
@@ -270,7 +273,7 @@ namespace Backend
 	}
 
 	/// <summary>Status and JSON body of an answer.</summary>
-	internal class Reply
+	public class Reply
 	{
 		public HttpStatusCode Status;
 		public object Body;

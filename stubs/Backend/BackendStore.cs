@@ -23,7 +23,7 @@ using RendaVan.Domain.Model;
 
 namespace Backend
 {
-	internal class BackendStore
+	public class BackendStore
 	{
 		#region Seed shapes
 
@@ -97,6 +97,23 @@ namespace Backend
 		readonly List<DeviceCommandRecord> _deviceCommands = new List<DeviceCommandRecord>();
 		readonly List<LogDTO> _logs = new List<LogDTO>();
 		int _nextEventId = 1;
+
+		#region Read access (for tests)
+
+		public IReadOnlyList<User> Users => _users;
+		public IReadOnlyList<CarrierDTO> Carriers => _carriers;
+		public IEnumerable<AlarmDTO> Alarms => _alarms.Select(r => r.Alarm);
+		public IReadOnlyList<TraceDTO> Traces => _traces;
+		public IReadOnlyDictionary<string, int> Sessions => _sessions;
+		/// <summary>Push tokens by user id; a test may clear it to see a token sent again.</summary>
+		public Dictionary<int, (string Platform, string Token)> PushTokens => _pushTokens;
+		public IReadOnlyList<string> PasswordReminders => _passwordReminders;
+		public IReadOnlyList<DeviceCommandRecord> DeviceCommands => _deviceCommands;
+
+		/// <summary>The events kept for an alarm (state changes and notes), in order.</summary>
+		public IEnumerable<AlarmEventDTO> EventsOf(int alarmId) => _alarms.Single(r => r.Alarm.Id == alarmId).Events;
+
+		#endregion
 
 		/// <summary>
 		/// Reads the seed. Dates in Alarms, Traces and Positions are moved so that the seed's

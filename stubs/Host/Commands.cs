@@ -126,19 +126,28 @@ namespace Host
             }
             if (spec == "snackbar")
             {
-                var bar = Device.Snackbars.LastOrDefault(s => s.IsShown && s.ActionText != null);
+                var bar = Device.VisibleSnackbars().LastOrDefault(s => s.ActionText != null);
                 if (bar == null)
                     return "no snackbar action on screen";
                 bar.ClickAction();
                 return null;
             }
-            var view = Target(spec, out var error);
-            if (view == null)
+            var touched = Target(spec, out var error);
+            if (touched == null)
                 return error;
+            // As Android passes a touch on: up to the nearest clickable view, or to the list when it reaches a row.
+            var view = touched;
+            while (view != null && !view.Clickable && !(view.ParentGroup is ListView))
+                view = view.ParentGroup;
+            if (view == null)
+                return "#" + touched.IdName + " is not clickable: nothing happens";
             if (!view.Enabled)
-                return "#" + view.IdName + " is disabled";
+                return "#" + view.IdName + " is disabled: nothing happens";
             view.RaiseFocusChange(true);
-            view.PerformClick();
+            if (!view.Clickable && view.ParentGroup is ListView list)
+                list.ClickRow(list.Rows.First(r => r.Value == view).Key);
+            else
+                view.PerformClick();
             return null;
         }
 
@@ -166,6 +175,8 @@ namespace Host
                 return error;
             if (!(view is CompoundButton button))
                 return "#" + spec + " is a " + view.GetType().Name + ", not a check box, switch or radio button";
+            if (!button.Clickable)
+                return "#" + spec + " is not clickable: nothing happens";
             if (!button.Enabled)
                 return "#" + spec + " is disabled";
             if (button.Checked != state)

@@ -20,7 +20,9 @@ namespace Host
     {
         public const string Help =
 @"commands:
-  tap <id>[@row]          tap a view (row: a list row key such as 2 or 1.0, for views inside list rows);
+  tap <id>[@row]          tap a view (row: a list row key such as 2 or 1.0, for views inside list rows); the
+                          touch goes up to the nearest clickable view (or to the list, from a row), and
+                          does nothing on a disabled one;
                           tap positive|negative|neutral taps an alert's button, tap snackbar its action
   type <id>[@row] <text>  replace the text of an EditText
   check <id> / uncheck <id>   tap a check box, switch or radio button into that state
@@ -51,11 +53,11 @@ namespace Host
 
         public Assembly App { get; private set; }
 
-        /// <summary>Starts the referenced app assembly (RendaVan.Droid).</summary>
-        public static Phone Start() => Start(Assembly.Load("RendaVan.Droid"));
+        /// <summary>Starts the referenced app assembly (RendaVan.Droid) as a fresh process (see AppLoadContext).</summary>
+        public static Phone Start() => Start(Path.Combine(AppContext.BaseDirectory, "RendaVan.Droid.dll"));
 
-        /// <summary>Starts the app assembly at the given path.</summary>
-        public static Phone Start(string appAssemblyPath) => Start(Assembly.LoadFrom(Path.GetFullPath(appAssemblyPath)));
+        /// <summary>Starts the app assembly at the given path as a fresh process (see AppLoadContext).</summary>
+        public static Phone Start(string appAssemblyPath) => Start(new AppLoadContext(Path.GetFullPath(appAssemblyPath)).App);
 
         /// <summary>Starts the app: its [Application] OnCreate, then the MainLauncher activity; returns when idle.</summary>
         public static Phone Start(Assembly app)
@@ -70,6 +72,9 @@ namespace Host
             {
                 Device.Reset();
                 MainThread.Clear();
+                // The shared MvvmLight keeps the previous run's registrations and singletons: a new process has none.
+                GalaSoft.MvvmLight.Messaging.Messenger.Reset();
+                GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Reset();
                 AppResources.Load(app);
                 Device.PackageName = ReadPackageName(app);
                 var appType = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false) && typeof(Application).IsAssignableFrom(t));

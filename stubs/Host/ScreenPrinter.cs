@@ -39,7 +39,7 @@ namespace Host
             }
             foreach (var dialog in Device.VisibleDialogs())
                 Dialog(sb, dialog);
-            foreach (var bar in Device.Snackbars.Where(s => s.IsShown))
+            foreach (var bar in Device.VisibleSnackbars())
                 sb.AppendLine("SNACKBAR \"" + bar.Text + "\"" + (bar.ActionText != null ? " [snackbar] " + bar.ActionText : ""));
             foreach (var message in Device.Messages)
                 sb.AppendLine(message);
@@ -90,7 +90,7 @@ namespace Host
 
         static string Id(View v) => v.IdName != null ? " #" + v.IdName : "";
 
-        static string State(View v) => v.Enabled ? "" : " (disabled)";
+        static string State(View v) => !v.Enabled ? " (disabled)" : v.HasOnClickListeners && !v.Clickable ? " (not clickable)" : "";
 
         /// <summary>One line for a view that shows something or can be used; null for plain containers.</summary>
         internal static string Line(View v)

@@ -128,18 +128,16 @@ namespace Service.Tests
         }
 
         [Fact]
-        public async Task CarrierProfile_loads_the_carrier_its_alarm_and_plan_and_adds_a_note()
+        public async Task CarrierProfile_loads_the_carrier_its_alarm_and_plan()
         {
             _fx.On("GET /api/carriers/5", 200, new CarrierDTO { Id = 5, FirstName = "Bo", Info = "info", TraceIsActive = true, ActiveAlarmId = 9, Devices = new List<DeviceDTO> { new DeviceDTO { Id = 11, Name = "tag", DeviceType = DeviceType.Keruve } } });
             _fx.On("GET /api/customers/notationsettings/5", 200, true);
             _fx.On("GET /api/alarms/9", 200, new AlarmDTO { Id = 9, CarrierId = 5, CarrierName = "Bo", Type = AlarmType.DrugTest, Status = AlarmStatus.AlarmCreated, UserAlarms = new List<UserAlarmDTO>() });
             _fx.On("POST /api/actionplans/carrier/hierarchical", call => (200, new ActionPlanDTO { Id = 1, ActionText1 = "call" }));
-            _fx.On("POST /api/exodus", 200, new { });
             var vm = new CarrierProfileViewModel { CurrentCarrierId = 5 };
 
             await vm.Initialize();
             await vm.SetCurrentActionPlan();
-            var noted = await vm.AddCustomNote("Came home");
 
             Assert.Equal((5, "Bo", "info", 1), (vm.Id, vm.FirstName, vm.Info, vm.Devices.Count));
             Assert.False(vm.IsTraceActive);
@@ -148,11 +146,31 @@ namespace Service.Tests
             Assert.Equal("call", vm.CurrentPlan.ActionText1);
             var plan = JObject.Parse(_fx.CallsTo("POST", "/api/actionplans/carrier/hierarchical").Single().Body);
             Assert.Equal((int)ActionPlanType.ManualAlarmReceived, (int)plan["ActionPlanTypeId"]);
-            Assert.True(noted);
-            var note = _fx.Calls.Single(c => c.Path == "/api/exodus");
-            Assert.EndsWith("AddAlarmEventRequest", TypeName(note));
-            Assert.Equal((int)AlarmEventType.CustomNote, (int)Payload(note)["AlarmEventDto"]["Type"]);
-            Assert.Equal(9, (int)Payload(note)["AlarmId"]);
+        }
+
+        /// <summary>Job 22 has no screen: the note goes from the view model over Exodus to the backend stand-in.</summary>
+        [Fact]
+        public async Task A_note_on_an_alarm_is_kept_by_the_backend()
+        {
+            var service = SimpleIoc.Default.GetInstance<IBravanexService>();
+            using var backend = Backend.BackendServer.Start("http://127.0.0.1:0/");
+            Environment.SetEnvironmentVariable("RENDAVAN_SERVER_URL", backend.BaseUrl);
+            try
+            {
+                Assert.NotNull((await service.LoginAsync("anna@example.com", "anna123", false)).Result);
+                var vm = SimpleIoc.Default.GetInstance<CarrierProfileViewModel>();
+                vm.CurrentCarrierId = 1; // Karl Svensson, whose alarm 1 is active
+
+                await vm.Initialize();
+
+                Assert.True(await vm.AddCustomNote("Came home"));
+                Assert.Equal("Came home", backend.Store.EventsOf(1).Single(e => e.Type == AlarmEventType.CustomNote).Notes);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RENDAVAN_SERVER_URL", _fx.BaseUrl);
+                service.SetUseTestServer(false);
+            }
         }
 
         [Fact]

@@ -91,7 +91,8 @@ namespace RendaVan.Droid.Activities
         }
 
         /// <summary>
-        /// Shown in an alert under GeneralErrorTitle; empty values clear it without a dialog.
+        /// Shown in an alert under GeneralErrorTitle; empty values clear it without a dialog, and
+        /// so does an expired login, whose own alert leads back to the login screen.
         /// </summary>
         public string GeneralErrorMessage
         {
@@ -103,7 +104,7 @@ namespace RendaVan.Droid.Activities
             set
             {
                 _generalErrorMessage = value;
-                if (string.IsNullOrEmpty(value) || IsFinishing || IsDestroyed)
+                if (string.IsNullOrEmpty(value) || _unauthorized || IsFinishing || IsDestroyed)
                 {
                     return;
                 }
@@ -201,12 +202,13 @@ namespace RendaVan.Droid.Activities
         public async Task LogoutUser()
         {
             await MainViewModel.LogOutUser(MainViewModel.CurrentUser);
-            // The view models outlive the session; an expired login must not carry over to the
-            // next one, whose screens bind the same flags again.
+            // The view models outlive the session; an expired login or an error must not carry
+            // over to the next one, whose screens bind the same flags again.
             foreach (var viewModel in new BaseViewModel[] { App.Locator.AlarmList, App.Locator.MyDepartments, App.Locator.MyDepartment,
                 App.Locator.CarrierProfileDetails, App.Locator.AlarmReceiverDetails, App.Locator.MyProfile, App.Locator.Help })
             {
                 viewModel.Unauthorized = false;
+                viewModel.GeneralErrorMessage = string.Empty;
             }
 
             var loginIntent = new Intent(this, typeof(LoginActivity));

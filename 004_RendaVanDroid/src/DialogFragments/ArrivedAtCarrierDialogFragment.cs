@@ -110,6 +110,16 @@ namespace RendaVan.Droid.DialogFragments
             return _view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Unregister(this);
+            base.OnDestroy();
+        }
+
         #region Private methods
 
         private void SetupView()

@@ -118,6 +118,16 @@ namespace RendaVan.Droid.DialogFragments
             return _view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
+            base.OnDestroy();
+        }
+
         private void SetupView()
         {
             ConsentRadioButtons = _view.FindViewById<RadioGroup>(Resource.Id.consentRadioButtons);

@@ -71,6 +71,16 @@ namespace RendaVan.Droid.DialogFragments
             return _view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
+            base.OnDestroy();
+        }
+
         private void SetupView()
         {
             EndAlarmTitle = _view.FindViewById<TextView>(Resource.Id.fragment_edit_end_alarm_title__textview__end_alarm);

@@ -76,6 +76,16 @@ namespace RendaVan.Droid.DialogFragments
             return _view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
+            base.OnDestroy();
+        }
+
         private void SetupView()
         {
             Title = _view.FindViewById<TextView>(Resource.Id.fragment_handle_alarm_dialog__textview__title);

@@ -69,6 +69,15 @@ namespace RendaVan.Droid.DialogFragments
             return _view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            base.OnDestroy();
+        }
+
         private void SetupVIew()
         {
             ShowGeofence = _view.FindViewById<Switch>(Resource.Id.show_geofence_switch);

@@ -43,7 +43,6 @@ namespace RendaVan.Droid.Fragments
             }
             set
             {
-                // Activity is null once the fragment is detached, and a set at that point throws.
                 Activity.RunOnUiThread(() =>
                 {
                     ShowActionPlanHelp(value);
@@ -114,7 +113,7 @@ namespace RendaVan.Droid.Fragments
             await CarrierProfileViewModel.SetCurrentActionPlan();
 
             // Each alarm or trace change reloads the plan; registrations are tied to this instance
-            // and are never unregistered here, and the false argument keeps derived message types
+            // and are dropped in OnDestroy, and the false argument keeps derived message types
             // from matching.
             Messenger.Default.Register<AlarmCreatedMessage>(this, async a =>
             {
@@ -196,6 +195,16 @@ namespace RendaVan.Droid.Fragments
         {
             base.OnResume();
             await CarrierProfileViewModel.SetCurrentActionPlan();
+        }
+
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
+            base.OnDestroy();
         }
 
         private void SetupBindings()

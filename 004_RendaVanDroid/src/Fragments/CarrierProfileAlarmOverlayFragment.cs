@@ -147,6 +147,16 @@ namespace RendaVan.Droid.Fragments
             return _view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
+            base.OnDestroy();
+        }
+
         public override void OnDestroyView()
         {
             // Clears the loading flag so the buttons on the next overlay do not open disabled

@@ -249,6 +249,11 @@ namespace RendaVan.Droid.Fragments
             // The header bar belongs to the activity and would stay visible on other screens if
             // not hidden here.
             _profileToolbar.Visibility = ViewStates.Gone;
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
             base.OnDestroy();
         }
 

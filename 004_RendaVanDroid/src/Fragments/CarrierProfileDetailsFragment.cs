@@ -57,6 +57,15 @@ namespace RendaVan.Droid.Fragments
             return view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            base.OnDestroy();
+        }
+
         private void InitiateViewElements()
         {
             _toolbar = Activity.FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);

@@ -186,6 +186,11 @@ namespace RendaVan.Droid.Fragments
 
         public override void OnDestroy()
         {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
             base.OnDestroy();
             MapView.OnDestroy();
 

@@ -97,6 +97,16 @@ namespace RendaVan.Droid.Fragments
             return _view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
+            base.OnDestroy();
+        }
+
         public override void OnDestroyView()
         {
             // Clears the loading flag when the view goes away, so the two-way bindings don't leave

@@ -117,6 +117,16 @@ namespace RendaVan.Droid.Fragments
             return _view;
         }
 
+        public override void OnDestroy()
+        {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            Messenger.Default.Unregister(this);
+            base.OnDestroy();
+        }
+
         void SetupView()
         {
             Nsv = _view.FindViewById<NestedScrollView>(Resource.Id.nsv_profile_device_active_status_info);

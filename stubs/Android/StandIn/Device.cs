@@ -229,6 +229,13 @@ namespace Android.StandIn
             return Dialogs.Where(d => d.IsShowing && (d.Owner == null || d.Owner == top)).ToList();
         }
 
+        /// <summary>The snackbars on screen: a bar is drawn in its activity's view, so only while that activity is in front.</summary>
+        public static List<Android.Support.Design.Widget.Snackbar> VisibleSnackbars()
+        {
+            var top = TopActivity;
+            return Snackbars.Where(s => s.IsShown && (s.Owner == null || s.Owner == top)).ToList();
+        }
+
         #endregion Dialogs and messages
 
         #region Notifications
@@ -269,7 +276,7 @@ namespace Android.StandIn
 
         #endregion Notifications
 
-        /// <summary>Forgets all state of a previous run (activities, dialogs, notifications, messages).</summary>
+        /// <summary>Forgets all state of a previous run (activities, dialogs, notifications, messages, MvvmLight's current activity and navigation parameters).</summary>
         public static void Reset()
         {
             foreach (var a in Activities.ToList())
@@ -283,6 +290,9 @@ namespace Android.StandIn
             Messages.Clear();
             Snackbars.Clear();
             Application = null;
+            GalaSoft.MvvmLight.Views.ActivityBase.CurrentActivity = null;
+            lock (GalaSoft.MvvmLight.Views.NavigationService._parameters)
+                GalaSoft.MvvmLight.Views.NavigationService._parameters.Clear();
         }
     }
 }

@@ -104,7 +104,7 @@ namespace RendaVan.Droid.Activities.Login
 
             set
             {
-                if (!string.IsNullOrEmpty(value) && _current == this)
+                if (!string.IsNullOrEmpty(value) && _isResumed && _current == this)
                 {
                     CommonHelpers.ShowAlertDialog(this, LoginViewModel.GeneralErrorHeading, value);
                 }
