@@ -438,20 +438,7 @@ namespace Backend
 
 		CarrierMinDTO CarrierMinOut(CarrierDTO carrier)
 		{
-			var full = CarrierOut(carrier);
-			return new CarrierMinDTO
-			{
-				Id = full.Id,
-				FirstName = full.FirstName,
-				LastName = full.LastName,
-				ActiveAlarmId = full.ActiveAlarmId,
-				IsAlarmActive = full.IsAlarmActive,
-				BatteryLevel = full.BatteryLevel,
-				Charging = full.Charging,
-				TraceIsActive = full.TraceIsActive,
-				CreatedDate = full.CreatedDate,
-				UpdatedDate = full.UpdatedDate
-			};
+			return new[] { CarrierOut(carrier) }.AsListOf<CarrierDTO, CarrierMinDTO>()[0];
 		}
 
 		public Reply Positions(User caller, int carrierId, string number)
@@ -723,21 +710,7 @@ namespace Backend
 
 		AlarmMinDTO AlarmMinOut(AlarmRecord record, User caller)
 		{
-			var alarm = AlarmOut(record, caller);
-			return new AlarmMinDTO
-			{
-				Id = alarm.Id,
-				Type = alarm.Type,
-				CarrierId = alarm.CarrierId,
-				CarrierName = alarm.CarrierName,
-				Status = alarm.Status,
-				CreatedById = alarm.CreatedById,
-				CreatedByName = alarm.CreatedByName,
-				CreatedDate = alarm.CreatedDate,
-				UpdatedById = alarm.UpdatedById,
-				UpdatedByName = alarm.UpdatedByName,
-				UpdatedDate = alarm.UpdatedDate
-			};
+			return new[] { AlarmOut(record, caller) }.AsListOf<AlarmDTO, AlarmMinDTO>()[0];
 		}
 
 		public Reply AcceptAlarm(User caller, string alarmId, string userId)
