@@ -69,6 +69,18 @@ namespace Service.Tests
             Assert.Equal(vm.CantFetchAlarmMessage, vm.GeneralErrorMessage);
         }
 
+        [Fact]
+        public async Task Accepting_an_alarm_with_an_expired_login_sets_Unauthorized()
+        {
+            _fx.On("GET /api/alarms/accept", 401);
+            var vm = new CarrierProfileViewModel { Id = 5, CurrentCarrierId = 5, ActiveAlarmId = 9 };
+
+            await vm.SendAcceptAlarm();
+
+            Assert.True(vm.Unauthorized);
+            Assert.Empty(_fx.CallsTo("GET", "/api/carriers/5"));
+        }
+
         [Theory]
         [InlineData(401, typeof(UnauthorizedAccessException))]
         [InlineData(500, typeof(Exception))]

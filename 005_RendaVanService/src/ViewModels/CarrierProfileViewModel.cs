@@ -474,7 +474,7 @@ namespace RendaVan.Service.ViewModels
                     ModalLoadingMessage = AcceptAlarmLoadingText;
                     ModalIsLoading = true;
                     var response = await _service.AcceptAlarm(ActiveAlarmId.GetValueOrDefault(), CurrentUser);
-                    if (response != null)
+                    if (response.Result)
                     {
                         var success = response.Result;
                         await UpdateCarrierDetails();
