@@ -35,6 +35,7 @@ namespace App.Tests
             Assert.Equal("#accept_alarm #deny_alarm", Buttons(OpenKarlsAlarm()));
             Assert.Equal("#handle_alarm #forward_alarm", Buttons(Do("tap accept_alarm")));
             Assert.Equal(AlarmStatus.AlarmAccepted, HeldAlarm(1).Status);
+            Assert.Equal("#handle_alarm #forward_alarm", Buttons(Reopen()));
             Do("tap handle_alarm", "check fragment_handle_alarm_dialog__radiobutton__pick_up_no", "check fragment_handle_alarm_dialog__radiobutton__exception_no");
             Assert.Equal("#arrived_at_carrier #end_alarm", Buttons(Do("tap fragment_handle_alarm_dialog__button__handle")));
             Assert.Equal(AlarmStatus.AlarmHandled, HeldAlarm(1).Status);

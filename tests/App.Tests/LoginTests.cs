@@ -88,6 +88,7 @@ namespace App.Tests
             LogIn(remember: true);
             var screen = Do("menu nav_logout");
             Assert.StartsWith("=== LoginActivity", screen);
+            Assert.Empty(Store.Sessions); // the server no longer accepts the old login
             Shows("EditText #usernameInput \"anna@example.com\"", screen);
             Assert.StartsWith("=== LoginActivity", Restart());
         }

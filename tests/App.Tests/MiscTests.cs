@@ -10,8 +10,12 @@ namespace App.Tests
         public void Help_DialsSupport_AnswersQuestions_ShowsTheGuide()
         {
             LogIn();
-            Shows("INTENT android.intent.action.DIAL tel:", Do("menu nav_help", "tap profile_help_phone_button"));
+            OpenKarlsAlarm();
+            var screen = Do("menu nav_help");
+            Assert.DoesNotContain("#carrierName", screen); // the carrier's header stays with the carrier
+            Shows("INTENT android.intent.action.DIAL tel:+46 8 123 456", Do("tap profile_help_phone_button"));
             Shows("TextView #AnswerLabel \"Qand a answer two\"", Do("tap profile_help_question", "tap QuestionTwo"));
+            Shows("Toolbar #toolbar_main \"Help title\"\nToolbar #toolbar \"\"", Do("back")); // back: only the help screen's own title
             Shows("WebView #help_guide_pdf url=https://docs.google.com/viewer?embedded=true&url=https://", Do("menu nav_help", "tap profile_device_guide"));
         }
 
@@ -19,7 +23,9 @@ namespace App.Tests
         public void MyProfile_ShowsNameAndHomeDepartment()
         {
             LogIn();
+            OpenKarlsAlarm();
             var screen = Do("menu nav_myprofile");
+            Assert.DoesNotContain("#carrierName", screen);
             Shows("TextView #newUserInputNameLabel \"Anna Andersson\"", screen);
             Shows("TextView #HomeDepartment \"Ward North\"", screen);
         }
@@ -35,6 +41,8 @@ namespace App.Tests
             Assert.Equal(FirebaseInstanceId.Instance.Token, tokens[1].Token);
             Shows("\"Alarm\" Karl has fallen", Do("push Alarm|Karl has fallen"));
             Shows("Toolbar #toolbar \"Active alarms title\"", Do("menu nav_help", "tap-notification"));
+            Do("menu nav_logout", "push Alarm|Karl has fallen");
+            Assert.StartsWith("=== LoginActivity", Do("tap-notification")); // no user: login first
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Library.Tests
             var nmea = "5130.50N,00007.50W".FromNMEA0183();
             Assert.Equal((51.508333, -0.125), (Math.Round(nmea.Latitude, 6), nmea.Longitude));
 
-            var rmc = new GPRMCPacket(WithChecksum("$GPRMC,122604.000,A,5241.2627,N,01257.8451,E,27.09,98.83,150716,,,A"));
+            var rmc = new GPRMCPacket(WithChecksum("GPRMC,122604,A,5241.2627,N,01257.8451,E,27.09,98.83,150716,E,A"));
             Assert.Equal((52.687712, 12.964085), (Math.Round(rmc.Position.Latitude, 6), Math.Round(rmc.Position.Longitude, 6)));
             Assert.Equal((27.09, 98.83), (Math.Round(rmc.Position.Speed, 2), rmc.Position.Course));
             Assert.Equal((new DateTime(2016, 7, 15, 12, 26, 4), true), (rmc.DateTime, rmc.FixStatus));
@@ -56,14 +56,15 @@ namespace Library.Tests
         [Fact]
         public void BadNmeaAndBadChecksumThrow()
         {
-            foreach (var bad in new[] { null, "5130.50N", "5130.50N,00007.50W,1", "5130.50X,00007.50W", "9130.50N,00007.50W",
+            foreach (var bad in new[] { null, "5130.50N", "5130.50N,00007.50W,1", "5130.50X,00007.50W",
                 "5160.00N,00007.50W", "9000.10N,00007.50W", "5130N,00007.50W", "5130.50N,00007.50Q", "5130.50N,18130.00E", "5130.50N,00060.00E" })
                 Assert.Throws<BravanexRuleViolationException>(() => bad.FromNMEA0183());
+            // The message comes from the Exceptions resource.
+            Assert.Equal("Invalid latitude: 9130.50N dd>90", Assert.Throws<BravanexRuleViolationException>(() => "9130.50N,00007.50W".FromNMEA0183()).Message);
 
             Assert.Throws<BravanexRuleViolationException>(() => new GPRMCPacket("$GPRMC,122604.000,A,5241.2627,N,01257.8451,E,27.09,98.83,150716,,,A*00"));
             // Hemisphere letters in fields of their own are not read.
             Assert.Throws<BravanexRuleViolationException>(() => new GPSACPPacket("GPSACP,112400.000,5241.2609,N,01257.8999,E,0,0,11.09,118.41,150716,1,5241.2610,N,01257.9000,E,0,0.0"));
-            Assert.Throws<ArgumentOutOfRangeException>(() => "112400".FormatTime());
         }
     }
 }

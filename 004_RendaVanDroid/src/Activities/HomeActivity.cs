@@ -162,28 +162,33 @@ namespace RendaVan.Droid.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            // Opened with no saved user (a notification after log out): login first, as the splash screen does.
+            if (MainViewModel.CurrentUser == null)
+            {
+                StartActivity(new Intent(this, typeof(LoginActivity)));
+                Finish();
+                return;
+            }
             SetContentView(Resource.Layout.Home);
             LoadFragment(new AlarmListFragment());
         }
 
         /// <summary>
-        /// A push notification reopens this activity (ClearTop); the alarm list is shown again.
+        /// Back shows the screen below, which sets its own title again.
         /// </summary>
-        protected override void OnNewIntent(Intent intent)
+        public override void OnBackPressed()
         {
-            base.OnNewIntent(intent);
-            LoadFragment(new AlarmListFragment());
+            ClearTitles();
+            base.OnBackPressed();
         }
 
         #region Navigation
 
         public void LoadFragment(Android.Support.V4.App.Fragment fragment)
         {
-            // Each fragment sets the title of the toolbar it uses; the other one is cleared.
-            Toolbar.Title = string.Empty;
-            Toolbar.Subtitle = string.Empty;
-            ToolbarMain.Title = string.Empty;
-            ToolbarMain.Subtitle = string.Empty;
+            ClearTitles();
+            // The carrier's header shows only on the carrier's profile, which sets it again on Back.
+            FindViewById(Resource.Id.actionTopBar).Visibility = ViewStates.Gone;
 
             var transaction = SupportFragmentManager.BeginTransaction();
             transaction.Replace(Resource.Id.mainFrameLayout, fragment);
@@ -194,6 +199,17 @@ namespace RendaVan.Droid.Activities
             }
             _hasFragment = true;
             transaction.CommitAllowingStateLoss();
+        }
+
+        /// <summary>
+        /// Each fragment sets the title of the toolbar it uses; the other one is cleared.
+        /// </summary>
+        void ClearTitles()
+        {
+            Toolbar.Title = string.Empty;
+            Toolbar.Subtitle = string.Empty;
+            ToolbarMain.Title = string.Empty;
+            ToolbarMain.Subtitle = string.Empty;
         }
 
         /// <summary>

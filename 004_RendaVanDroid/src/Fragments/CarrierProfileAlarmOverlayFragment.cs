@@ -340,11 +340,12 @@ namespace RendaVan.Droid.Fragments
         {
             // The outer switch is on the alarm's stored status, the inner one on the latest event
             // type. A CarrierArrived or Created event takes priority under every status. Only the
-            // default branch differs: Forwarded picks by whether users are available, Handled
-            // shows the handled buttons, and the other statuses show accept/decline. Any status
-            // not listed here leaves the button visibility unchanged.
+            // default branch differs: Accepted and Forwarded pick by whether users are available,
+            // Handled shows the handled buttons, and the other statuses show accept/decline. Any
+            // status not listed here leaves the button visibility unchanged.
             switch (CarrierProfileViewModel.CurrentActiveAlarm.Status)
             {
+                case AlarmStatus.AlarmAccepted:
                 case AlarmStatus.AlarmForwarded:
                     {
 

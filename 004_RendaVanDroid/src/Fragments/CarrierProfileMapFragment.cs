@@ -373,7 +373,7 @@ namespace RendaVan.Droid.Fragments
 
                 var zoomMultiplier = Math.Log(mapSizeInMeters / (256 * meters)) / Math.Log(2) - 4;
 
-                _maxZoomLevel = zoomMultiplier > _maxZoomLevel ? _maxZoomLevel : zoomMultiplier < _minZoomLevel ? _minZoomLevel : _maxZoomLevel;
+                _maxZoomLevel = zoomMultiplier > _maxZoomLevel ? _maxZoomLevel : zoomMultiplier < _minZoomLevel ? _minZoomLevel : (float)zoomMultiplier;
             }
         }
 

@@ -140,6 +140,8 @@ namespace RendaVan.Service.ViewModels
                 ModalLoadingMessage = "Loggar ut dig";
                 ModalIsLoading = true;
 
+                // The session ends on the server too; whatever it answers, the user is logged out here.
+                await _service.LogOutAsync(user);
                 // Storing an empty string logs the user out, because GetSharedPreference treats an
                 // empty stored value as no user.
                 SaveSharedPreference<string>("SavedUserKey", string.Empty);

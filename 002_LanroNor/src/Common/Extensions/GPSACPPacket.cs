@@ -24,11 +24,6 @@ namespace LanroNor.Common.Extensions
             ParseData(data);
         }
 
-        // Fields read: 1 time (hhmmss.sss), 2 and 3 latitude and longitude with the hemisphere
-        // letter attached (DDMM.mmmmN, DDDMM.mmmmE), 6 fix, 7 course, 8 speed, 10 date (ddmmyy),
-        // 12 and 13 average latitude and longitude, 15 battery, 16 up to date, 17 charging.
-        // The two lines below have each hemisphere letter in a field of its own and no fraction in
-        // the time, so they throw here: they are another layout, not one slipped index.
         //e.g. ##,GPSACP,112400,5241.2609,N,01257.8999,E,0,0,11.09,118.41,150716,1,5241.2610,N,01257.9000,E,0,0.0,11.12,122.00,150716,2,17,1,35.580000,13.500000,51.420000,1,2
         //First Fix
         //##,GPSACP,132548,5241.2562,N,01257.8973,E,0,0,8.22,79.20,160716,1,5241.2563,N,01257.8973,E,0,0.0,8.22,79.20,160716,0,17,1,35.275000,13.817000,51.418988,0,1

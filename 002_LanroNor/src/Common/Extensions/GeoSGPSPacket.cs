@@ -129,12 +129,13 @@ namespace LanroNor.Common.Extensions
 
         /// <summary>
         /// Splits the part before '.' into pairs and keeps the fraction: "112400.000" becomes
-        /// "11:24:00.000". There must be at least one digit pair before the '.'.
+        /// "11:24:00.000", and "112400" without a fraction "11:24:00". There must be at least one
+        /// digit pair.
         /// </summary>
         public static string FormatTime(this string time)
         {
-            var seconds = time.Substring(0, time.IndexOf("."));
-            return (Enumerable.Range(0, seconds.Length / 2).Select(i => time.Substring(i * 2, 2))).Aggregate((a, b) => a + ":" + b) + time.Substring(time.IndexOf("."));
+            var seconds = time.Contains(".") ? time.Substring(0, time.IndexOf(".")) : time;
+            return (Enumerable.Range(0, seconds.Length / 2).Select(i => time.Substring(i * 2, 2))).Aggregate((a, b) => a + ":" + b) + time.Substring(seconds.Length);
         }
     }
 

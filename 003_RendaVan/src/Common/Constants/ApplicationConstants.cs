@@ -176,7 +176,8 @@ namespace RendaVan.Common.Constants
 		public class AlarmTypeTranslator
 		{
 			/// <summary>
-			/// Each case returns the AlarmTypeStrings constant of the same name. A new AlarmType
+			/// Each case returns the AlarmTypeStrings constant of the same name, but DrugTest, the
+			/// manual alarm that the app creates, which takes ManualAlarm's. A new AlarmType
 			/// member needs both a case and a constant, since the compiler does not require the
 			/// switch to be exhaustive.
 			/// </summary>
@@ -193,6 +194,7 @@ namespace RendaVan.Common.Constants
 					case AlarmType.GeoFence: return AlarmTypeStrings.GeoFence;
 					case AlarmType.GeoFenceEnter: return AlarmTypeStrings.GeoFenceEnter;
 					case AlarmType.ManualAlarm: return AlarmTypeStrings.ManualAlarm;
+					case AlarmType.DrugTest: return AlarmTypeStrings.ManualAlarm;
 					case AlarmType.ManualAlarmDevice: return AlarmTypeStrings.ManualAlarmDevice;
 					case AlarmType.FallDown: return AlarmTypeStrings.FallDown;
 					case AlarmType.OverSpeed: return AlarmTypeStrings.OverSpeed;
