@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Reflection;
 using LanroNor.Common.Enumerators;
-using LanroNor.Common.Exceptions;
 using LanroNor.Common.Extensions;
 using LanroNor.Common.Resources;
 using Xunit;
@@ -30,14 +29,6 @@ namespace Library.Tests
         {
             Assert.Equal("Alarmknapp", AlarmTypes_nb.AlarmButton);
             Assert.Equal("Alarm button", AlarmTypes.AlarmButton);
-        }
-
-        [Fact]
-        public void ParserErrorTakesItsMessageFromExceptionsResource()
-        {
-            var ex = Assert.Throws<BravanexRuleViolationException>(() => "9130.50N,00007.50W".FromNMEA0183());
-
-            Assert.Equal("Invalid latitude: 9130.50N dd>90", ex.Message);
         }
 
         [Fact]

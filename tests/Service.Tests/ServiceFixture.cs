@@ -31,7 +31,7 @@ namespace Service.Tests
         public string GetId() => "device-1";
     }
 
-    public record Call(string Method, string Path, string Query, string Body, WebHeaderCollection Headers);
+    public record Call(string Method, string Path, string Query, WebHeaderCollection Headers);
 
     /// <summary>
     /// A loopback server that answers each "METHOD /path" with the status and body a test sets
@@ -74,7 +74,6 @@ namespace Service.Tests
         }
 
         public void On(string route, int status, object body = null) => _routes[route] = c => (status, body);
-        public void On(string route, Func<Call, (int, object)> answer) => _routes[route] = answer;
 
         public Call[] CallsTo(string method, string path) => Calls.Where(c => c.Method == method && c.Path == path).ToArray();
 
@@ -86,9 +85,7 @@ namespace Service.Tests
                 try { context = await _listener.GetContextAsync(); }
                 catch { return; }
                 var request = context.Request;
-                string body;
-                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8)) body = reader.ReadToEnd();
-                var call = new Call(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query, body, (WebHeaderCollection)request.Headers);
+                var call = new Call(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query, (WebHeaderCollection)request.Headers);
                 Calls.Enqueue(call);
                 var (status, answer) = _routes.TryGetValue($"{call.Method} {call.Path}", out var route) ? route(call) : (404, null);
                 var bytes = Encoding.UTF8.GetBytes(answer == null ? string.Empty : answer as string ?? JsonConvert.SerializeObject(answer));

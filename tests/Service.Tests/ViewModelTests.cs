@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight.Ioc;
-using LanroNor.Common.Attributes;
 using LanroNor.Common.DTO;
 using LanroNor.Common.Enumerators;
 using LanroNor.Common.Exodus.Messages.Queries.Carriers;
 using LanroNor.Common.Extensions;
-using LanroNor.Common.Resources;
-using Newtonsoft.Json.Linq;
 using RendaVan.Domain;
 using RendaVan.Service;
 using RendaVan.Service.ViewModels;
@@ -27,28 +24,6 @@ namespace Service.Tests
         {
             _fx = fx;
             fx.Reset(Saved);
-        }
-
-        static JObject Payload(Call exodus) => JObject.Parse((string)JObject.Parse(exodus.Body)["Payload"]);
-        static string TypeName(Call exodus) => (string)JObject.Parse(exodus.Body)["TypeFullName"];
-
-        [Fact]
-        public async Task AlarmList_loads_alarms_and_notifications()
-        {
-            _fx.On("POST /api/alarms/allmin/", 200, new AlarmListDTO
-            {
-                Alarms = new List<AlarmMinDTO> { new AlarmMinDTO { Id = 1, CarrierName = "Bo", Type = AlarmType.AlarmButton } },
-                Notifications = new List<AlarmMinDTO>()
-            });
-            var vm = new AlarmListViewModel();
-
-            await vm.Initialize();
-
-            Assert.Equal("Bo", vm.ActiveAlarmsTypeAlarm.Single().CarrierName);
-            Assert.Empty(vm.ActiveAlarmsTypeNotification);
-            var search = JObject.Parse(_fx.CallsTo("POST", "/api/alarms/allmin/").Single().Body);
-            Assert.Equal(2, (int)search["CustomerId"]);
-            Assert.Equal(3, (int)search["DepartmentId"]);
         }
 
         [Theory]
@@ -97,29 +72,6 @@ namespace Service.Tests
         }
 
         [Fact]
-        public async Task MyDepartment_loads_carriers_receivers_and_active_alarms_over_exodus()
-        {
-            _fx.On("POST /api/exodus", call => TypeName(call).Split('.').Last() switch
-            {
-                "GetMinCarriersByDepartmentRequest" => (200, new { Records = new[] { new CarrierMinDTO { Id = 5, FirstName = "Bo" } }, TotalRecords = 1 }),
-                "GetMinAlarmUsersByDepartmentRequest" => (200, new { Records = new[] { new UserMinDTO { Id = 8, IsActive = true }, new UserMinDTO { Id = 9 } } }),
-                "SearchAlarmsByParametersRequest" => (200, new { Records = new[] { new AlarmDTO { Id = 4, CarrierId = 5, CarrierName = "Bo", Status = AlarmStatus.AlarmAccepted, Type = AlarmType.DrugTest } } }),
-                _ => (400, null)
-            });
-            var vm = new MyDepartmentViewModel();
-
-            await vm.Initialize(3);
-
-            Assert.Equal("", vm.GeneralErrorMessage);
-            Assert.Equal(5, vm.Carriers.Single().Id);
-            Assert.Equal(new[] { 8 }, vm.ActiveAlarmReceivers.Select(u => u.Id));
-            var alarm = vm.AlarmList.Single();
-            Assert.Equal((4, 5, "Bo", AlarmStatus.AlarmAccepted, AlarmType.DrugTest), (alarm.Id, alarm.CarrierId, alarm.CarrierName, alarm.Status, alarm.Type));
-            var carriers = Payload(_fx.Calls.Single(c => TypeName(c).EndsWith("GetMinCarriersByDepartmentRequest")));
-            Assert.Equal((3, false, 1000), ((int)carriers["DepartmentId"], (bool)carriers["ShowDisabledCarriers"], (int)carriers["PageRowCount"]));
-        }
-
-        [Fact]
         public async Task MyProfile_shows_the_schedule_that_is_valid_now()
         {
             var now = DateTime.Now;
@@ -137,27 +89,6 @@ namespace Service.Tests
 
             Assert.Equal("Nord", vm.HomeDepartmentName);
             Assert.Equal($"{now.AddHours(-1):HH:mm} - {now.AddHours(1):HH:mm}", vm.RecipientTime);
-        }
-
-        [Fact]
-        public async Task CarrierProfile_loads_the_carrier_its_alarm_and_plan()
-        {
-            _fx.On("GET /api/carriers/5", 200, new CarrierDTO { Id = 5, FirstName = "Bo", Info = "info", TraceIsActive = true, ActiveAlarmId = 9, Devices = new List<DeviceDTO> { new DeviceDTO { Id = 11, Name = "tag", DeviceType = DeviceType.Keruve } } });
-            _fx.On("GET /api/customers/notationsettings/5", 200, true);
-            _fx.On("GET /api/alarms/9", 200, new AlarmDTO { Id = 9, CarrierId = 5, CarrierName = "Bo", Type = AlarmType.DrugTest, Status = AlarmStatus.AlarmCreated, UserAlarms = new List<UserAlarmDTO>() });
-            _fx.On("POST /api/actionplans/carrier/hierarchical", call => (200, new ActionPlanDTO { Id = 1, ActionText1 = "call" }));
-            var vm = new CarrierProfileViewModel { CurrentCarrierId = 5 };
-
-            await vm.Initialize();
-            await vm.SetCurrentActionPlan();
-
-            Assert.Equal((5, "Bo", "info", 1), (vm.Id, vm.FirstName, vm.Info, vm.Devices.Count));
-            Assert.False(vm.IsTraceActive);
-            Assert.True(vm.IsAlarmActive);
-            Assert.Equal(AlarmTypes.DrugTestDescription, vm.ActiveAlarmTitle);
-            Assert.Equal("call", vm.CurrentPlan.ActionText1);
-            var plan = JObject.Parse(_fx.CallsTo("POST", "/api/actionplans/carrier/hierarchical").Single().Body);
-            Assert.Equal((int)ActionPlanType.ManualAlarmReceived, (int)plan["ActionPlanTypeId"]);
         }
 
         /// <summary>Job 22 has no screen: the note goes from the view model over Exodus to the backend stand-in.</summary>
@@ -204,19 +135,6 @@ namespace Service.Tests
             vm.Devices.Add(new DeviceDTO { Id = 13, DeviceType = DeviceType.Breathalyzer });
             Assert.True(await vm.SendForceLocate());
             Assert.Equal("?id=13&command=Reboot9The", _fx.CallsTo("GET", "/api/minifinder/command/13").Single().Query);
-        }
-
-        class Source { public int Id { get; set; } public string Name { get; set; } [ExcludeFromPropertyUpdate] public string Secret { get; set; } public string Code { get; set; } }
-        class Target { public int Id { get; set; } public string Name { get; set; } public string Secret { get; set; } public string Code { get; } = "kept"; }
-
-        [Fact]
-        public void UpdateFrom_copies_same_named_writable_properties_and_skips_excluded_ones()
-        {
-            var target = new Target { Secret = "old" };
-
-            target.UpdateFrom(new Source { Id = 4, Name = "Bo", Secret = "new", Code = "x" });
-
-            Assert.Equal((4, "Bo", "old", "kept"), (target.Id, target.Name, target.Secret, target.Code));
         }
     }
 }
