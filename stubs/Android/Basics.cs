@@ -308,6 +308,11 @@ namespace Android.Graphics.Drawables
 
 namespace Android.Locations
 {
+    using System.IO;
+    using System.Linq;
+    using System.Text.Json;
+
+    /// <summary>A geocoded address: the members the app reads.</summary>
     public class Address : Java.Lang.Object
     {
         public double Latitude { get; set; }
@@ -316,30 +321,70 @@ namespace Android.Locations
         public string SubThoroughfare { get; set; }
         public string PostalCode { get; set; }
         public string Locality { get; set; }
-        public string CountryName { get; set; }
-        public string FeatureName { get; set; }
-        public int MaxAddressLineIndex => -1;
-        public string GetAddressLine(int index) => null;
     }
 
     /// <summary>
-    /// A phone with no geocoding service behind it: every lookup finds no address (an empty list), as
-    /// Android's Geocoder answers when no backend is present.
+    /// Stands in for Android's Geocoder and the geocoding service behind it: a small address table,
+    /// addresses.json beside this assembly (the seeded carriers' and departments' addresses and the
+    /// streets at the seeded positions). A name lookup finds the entries whose street, number, zip code
+    /// and city all appear as words in the query (case-insensitive); a position lookup finds the entries
+    /// within 300 m, nearest first. Nothing found is an empty list. The answer comes after the current UI
+    /// callback, as a lookup over the network would.
     /// </summary>
     public sealed class Geocoder : Java.Lang.Object
     {
+        const double RadiusMetres = 300;
+
+        static readonly Lazy<List<Entry>> Table = new Lazy<List<Entry>>(() => JsonSerializer.Deserialize<List<Entry>>(
+            File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Geocoder).Assembly.Location), "addresses.json")),
+            new JsonSerializerOptions { ReadCommentHandling = JsonCommentHandling.Skip }));
+
         public Geocoder(Android.Content.Context context) { }
 
-        public static bool IsPresent => false;
+        public static bool IsPresent => true;
 
         public Task<IList<Address>> GetFromLocationAsync(double latitude, double longitude, int maxResults)
         {
-            return Task.FromResult<IList<Address>>(new List<Address>());
+            var near = Table.Value.Select(e => (Entry: e, Metres: Metres(latitude, longitude, e.Latitude, e.Longitude)))
+                .Where(p => p.Metres <= RadiusMetres).OrderBy(p => p.Metres).Select(p => p.Entry);
+            return Answer(near, maxResults);
         }
 
         public Task<IList<Address>> GetFromLocationNameAsync(string locationName, int maxResults)
         {
-            return Task.FromResult<IList<Address>>(new List<Address>());
+            var words = " " + string.Join(" ", (locationName ?? "").ToLowerInvariant().Split(new[] { ' ', ',', '\t', '\n' }, StringSplitOptions.RemoveEmptyEntries)) + " ";
+            bool Has(string part) => !string.IsNullOrEmpty(part) && words.Contains(" " + part.ToLowerInvariant() + " ");
+            return Answer(Table.Value.Where(e => Has(e.Street) && Has(e.Number) && Has(e.ZipCode) && Has(e.City)), maxResults);
+        }
+
+        static Task<IList<Address>> Answer(IEnumerable<Entry> found, int maxResults)
+        {
+            IList<Address> addresses = found.Take(maxResults).Select(e => new Address
+            {
+                Latitude = e.Latitude, Longitude = e.Longitude, Thoroughfare = e.Street,
+                SubThoroughfare = e.Number, PostalCode = e.ZipCode, Locality = e.City,
+            }).ToList();
+            var answer = new TaskCompletionSource<IList<Address>>();
+            MainThread.Post(() => answer.SetResult(addresses));
+            return answer.Task;
+        }
+
+        /// <summary>The distance in metres (flat-earth approximation, fine over a few hundred metres).</summary>
+        static double Metres(double lat1, double lon1, double lat2, double lon2)
+        {
+            double x = (lon2 - lon1) * Math.Cos((lat1 + lat2) / 2 * Math.PI / 180);
+            double y = lat2 - lat1;
+            return Math.Sqrt(x * x + y * y) * Math.PI / 180 * 6371000;
+        }
+
+        sealed class Entry
+        {
+            public double Latitude { get; set; }
+            public double Longitude { get; set; }
+            public string Street { get; set; }
+            public string Number { get; set; }
+            public string ZipCode { get; set; }
+            public string City { get; set; }
         }
     }
 }

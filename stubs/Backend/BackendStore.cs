@@ -109,6 +109,8 @@ namespace Backend
 		public Dictionary<int, (string Platform, string Token)> PushTokens => _pushTokens;
 		public IReadOnlyList<string> PasswordReminders => _passwordReminders;
 		public IReadOnlyList<DeviceCommandRecord> DeviceCommands => _deviceCommands;
+		/// <summary>A carrier's positions; a test may change them.</summary>
+		public List<PositionDTO> PositionsOf(int carrierId) => _positions[carrierId];
 
 		/// <summary>The events kept for an alarm (state changes and notes), in order.</summary>
 		public IEnumerable<AlarmEventDTO> EventsOf(int alarmId) => _alarms.Single(r => r.Alarm.Id == alarmId).Events;

@@ -23,7 +23,9 @@ namespace App.Tests
         public void MyDepartments_ListsTheUsersDepartments_HomeMarked_ARowOpensIt()
         {
             LogIn();
+            OpenKarlsAlarm();
             var list = Do("menu nav_mydepartments");
+            Assert.DoesNotContain("#carrierName", list); // the carrier's header stays with the carrier
             Shows("#listview_departmentsoverview_departmentTitle \"Ward North\" | #listview_departmentsoverview_organizationTitle \"East Region\"", Row(list, "0"));
             Shows("\"Ward South\"", Row(list, "1"));
             Shows("Toolbar #toolbar \"Ward South\"", Do("pick CampusListView 1"));
@@ -80,12 +82,19 @@ namespace App.Tests
         [Fact]
         public void CarrierMap_ShowsPositionTrailAndGeofences_AMarkerShowsItsInfo()
         {
+            Store.PositionsOf(1).Last().HorizontalAccuracy = 300; // a rough fix: the map zooms out to show it
             LogIn();
             var screen = OpenKarlsAlarm();
-            Shows("MapView #map: normal camera=59.3326,18.0652 zoom=17", screen);
-            Shows("markers=1 (ic_pin@59.3326,18.0652)", screen);
+            Shows("MapView #map: normal camera=59.3326,18.0652 zoom=14.5", screen);
+            Shows("ic_house@59.3302,18.0598", screen); // Parkgatan 5, geocoded
+            Shows("ic_pin@59.3326,18.0652", screen);
             Shows("polygons=1 polylines=1", screen);
-            Shows("#positionLatitude \"59.3326\" | #longitude \"Map longitude text\" | #positionLongitude \"18.0652\"", Do("marker 1"));
+            var info = Do("marker 1");
+            Shows("#positionAdress \"Parkallen 2\" | #positionZipAndCity \"11131 Stockholm\"", info);
+            Shows("#positionLatitude \"59.3326\" | #longitude \"Map longitude text\" | #positionLongitude \"18.0652\"", info);
+            OpenDepartment();
+            // Olof has no position: the map is centred on his home, Kyrkogatan 3
+            Shows("MapView #map: normal camera=59.3288,18.0577 zoom=17 markers=1 (ic_house@59.3288,18.0577)", Do("tap itemColor@0.1"));
         }
 
         [Fact]
@@ -117,6 +126,7 @@ namespace App.Tests
             var screen = Do("type motiveSearchComment abcde", "tap createAlarm");
             Assert.Equal(AlarmStatus.AlarmCreated, Store.Alarms.Single(a => a.CarrierId == 3 && !a.IsNotification).Status);
             Shows("Button #accept_alarm", screen);
+            Shows("\"Olof Nilsson\" | #listview_expandablerow_secondText \"Manual alarm\"", Row(Do("menu nav_alarmlist"), "0.0"));
         }
 
         [Fact]
