@@ -18,59 +18,25 @@ namespace Android.App
     public sealed class ActivityAttribute : Attribute
     {
         public string Label { get; set; }
-        public string Name { get; set; }
         public bool MainLauncher { get; set; }
         public bool NoHistory { get; set; }
-        public string Theme { get; set; }
-        public int Icon { get; set; }
-        public string RoundIcon { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
-        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
-        public LaunchMode LaunchMode { get; set; }
-        public bool Exported { get; set; }
-        public SoftInput WindowSoftInputMode { get; set; }
-    }
-
-    public enum LaunchMode
-    {
-        Multiple = 0,
-        SingleTop = 1,
-        SingleTask = 2,
-        SingleInstance = 3,
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ApplicationAttribute : Attribute
     {
-        public string Label { get; set; }
-        public string Name { get; set; }
-        public string Theme { get; set; }
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ServiceAttribute : Attribute
     {
-        public string Name { get; set; }
-        public bool Exported { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
     public sealed class IntentFilterAttribute : Attribute
     {
-        public IntentFilterAttribute(string[] actions) { Actions = actions; }
-        public string[] Actions { get; }
-        public string[] Categories { get; set; }
-        public string DataScheme { get; set; }
-        public string DataHost { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class UsesPermissionAttribute : Attribute
-    {
-        public UsesPermissionAttribute(string name) { Name = name; }
-        public string Name { get; }
+        public IntentFilterAttribute(string[] actions) { }
     }
 
     #endregion Attributes
@@ -79,7 +45,6 @@ namespace Android.App
     {
         Canceled = 0,
         Ok = -1,
-        FirstUser = 1,
     }
 
     internal enum ActivityState
@@ -99,22 +64,10 @@ namespace Android.App
         internal Activity Caller;
         internal int RequestCode = -1;
         internal Result ResultCode = Result.Canceled;
-        internal Intent ResultData;
         internal IMenu OptionsMenu;
         bool _menuPending;
         FrameLayout _content;
         string _title;
-
-        public Activity()
-        {
-            Window = new Window(this);
-        }
-
-        public Activity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : this() { }
-
-        public Intent Intent { get; set; }
-
-        public Window Window { get; }
 
         public bool IsFinishing { get; internal set; }
 
@@ -122,7 +75,7 @@ namespace Android.App
 
         public virtual LayoutInflater LayoutInflater => new LayoutInflater(this);
 
-        public virtual MenuInflater MenuInflater => new MenuInflater(this);
+        public virtual MenuInflater MenuInflater => new MenuInflater();
 
         internal override Activity OwnerActivity => this;
 
@@ -153,12 +106,6 @@ namespace Android.App
             LayoutInflater.Inflate(layoutResID, ContentFrame, true);
         }
 
-        public virtual void SetContentView(View view)
-        {
-            ContentFrame.RemoveAllViews();
-            ContentFrame.AddView(view);
-        }
-
         public virtual View FindViewById(int id) => ContentFrame.FindViewById(id);
 
         public T FindViewById<T>(int id) where T : View => ContentFrame.FindViewById<T>(id);
@@ -172,12 +119,6 @@ namespace Android.App
         public void SetResult(Result resultCode)
         {
             ResultCode = resultCode;
-        }
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
         }
 
         public virtual void Finish() => Device.Finish(this);
@@ -199,7 +140,7 @@ namespace Android.App
 
         internal void BuildOptionsMenu()
         {
-            var menu = new Menu(this);
+            var menu = new Menu();
             OnCreateOptionsMenu(menu);
             CreateFragmentMenus(menu);
             OnPrepareOptionsMenu(menu);
@@ -236,7 +177,6 @@ namespace Android.App
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnSaveInstanceState(Bundle outState) { }
-        protected virtual void OnNewIntent(Intent intent) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
         internal virtual void PerformCreate()
@@ -288,19 +228,12 @@ namespace Android.App
 
         internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
-        internal void PerformNewIntent(Intent intent)
-        {
-            Intent = intent;
-            OnNewIntent(intent);
-        }
-
         #endregion Lifecycle
     }
 
     /// <summary>The framework (non-support) fragment manager; 004 names the type only.</summary>
     public class FragmentManager : Java.Lang.Object
     {
-        internal FragmentManager() { }
     }
 
     public class Application : ContextWrapper
@@ -309,27 +242,16 @@ namespace Android.App
 
         public Application(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
 
-        /// <summary>The running application (Application.Context).</summary>
-        public static Context Context => Device.Application;
-
         public override Context ApplicationContext => this;
 
         public virtual void OnCreate() { }
-
-        public virtual void OnTerminate() { }
-
-        public virtual void OnLowMemory() { }
     }
 
     public abstract class Service : ContextWrapper
     {
         protected Service() { }
 
-        protected Service(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
-
         public virtual void OnCreate() { }
-
-        public virtual void OnDestroy() { }
     }
 
     #region Dialogs
@@ -344,10 +266,8 @@ namespace Android.App
         {
             Context = context;
             Owner = context?.OwnerActivity ?? Device.TopActivity;
-            Window = new Window(context);
+            Window = new Window();
         }
-
-        public Dialog(Context context, int themeResId) : this(context) { }
 
         public Context Context { get; }
 
@@ -373,27 +293,16 @@ namespace Android.App
 
         public event EventHandler DismissEvent;
         public event EventHandler CancelEvent;
-        public event EventHandler ShowEvent;
 
         public bool RequestWindowFeature(int featureId) => true;
 
         public void SetTitle(string title) => TitleText = title;
-
-        public void SetTitle(int titleId) => TitleText = Context.GetString(titleId);
 
         public void SetContentView(View view)
         {
             Content.RemoveAllViews();
             Content.AddView(view);
         }
-
-        public void SetContentView(int layoutResID)
-        {
-            Content.RemoveAllViews();
-            new LayoutInflater(Context).Inflate(layoutResID, Content, true);
-        }
-
-        public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
 
         public void SetCancelable(bool flag) => _cancelable = flag;
 
@@ -406,7 +315,6 @@ namespace Android.App
                 return;
             IsShowing = true;
             Device.ShowDialog(this);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Hide()
@@ -447,13 +355,11 @@ namespace Android.App
 
         public void SetMessage(string message) => MessageText = message;
 
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => Buttons[whichButton] = (text, handler);
-
         /// <summary>A tap on one of the buttons: runs its handler, then closes the dialog.</summary>
         internal void Click(int which)
         {
             if (Buttons.TryGetValue(which, out var button))
-                button.Handler?.Invoke(this, new DialogClickEventArgs(which));
+                button.Handler?.Invoke(this, new DialogClickEventArgs());
             Dismiss();
         }
 
@@ -462,53 +368,25 @@ namespace Android.App
             readonly Context _context;
             string _title;
             string _message;
-            bool _cancelable = true;
-            View _view;
             readonly Dictionary<int, (string, EventHandler<DialogClickEventArgs>)> _buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
 
             public Builder(Context context) { _context = context; }
 
-            public Builder(Context context, int themeResId) : this(context) { }
-
             public Builder SetTitle(string title) { _title = title; return this; }
-            public Builder SetTitle(int titleId) { _title = _context.GetString(titleId); return this; }
             public Builder SetMessage(string message) { _message = message; return this; }
-            public Builder SetMessage(int messageId) { _message = _context.GetString(messageId); return this; }
-            public Builder SetCancelable(bool cancelable) { _cancelable = cancelable; return this; }
-            public Builder SetView(View view) { _view = view; return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { _buttons[DialogInterface.ButtonPositive] = (text, handler); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { _buttons[DialogInterface.ButtonNegative] = (text, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { _buttons[DialogInterface.ButtonNeutral] = (text, handler); return this; }
-
-            /// <summary>Makes the dialog object (the support library's builder makes its own kind).</summary>
-            internal Func<Context, AlertDialog> Factory = context => new AlertDialog(context);
 
             public AlertDialog Create()
             {
-                var dialog = Factory(_context);
+                var dialog = new AlertDialog(_context);
                 dialog.TitleText = _title;
                 dialog.MessageText = _message;
-                dialog.SetCancelable(_cancelable);
-                if (_view != null)
-                    dialog.SetContentView(_view);
                 foreach (var pair in _buttons)
                     dialog.Buttons[pair.Key] = pair.Value;
                 return dialog;
             }
-
-            public AlertDialog Show()
-            {
-                var dialog = Create();
-                dialog.Show();
-                return dialog;
-            }
         }
-    }
-
-    public enum ProgressDialogStyle
-    {
-        Spinner = 0,
-        Horizontal = 1,
     }
 
     public class ProgressDialog : AlertDialog
@@ -516,21 +394,6 @@ namespace Android.App
         public ProgressDialog(Context context) : base(context) { }
 
         public bool Indeterminate { get; set; }
-
-        public int Progress { get; set; }
-
-        public int Max { get; set; } = 100;
-
-        public void SetProgressStyle(ProgressDialogStyle style) { }
-
-        public static ProgressDialog Show(Context context, string title, string message)
-        {
-            var dialog = new ProgressDialog(context);
-            dialog.SetTitle(title);
-            dialog.SetMessage(message);
-            dialog.Show();
-            return dialog;
-        }
     }
 
     #endregion Dialogs
@@ -541,41 +404,18 @@ namespace Android.App
     {
         internal string Title;
         internal string Text;
-        internal int SmallIcon;
         internal bool AutoCancel;
         internal PendingIntent ContentIntent;
-        internal string ChannelId;
-        internal long[] Vibrate;
-        internal Android.Net.Uri Sound;
     }
 
     public enum NotificationImportance
     {
-        None = 0,
-        Min = 1,
-        Low = 2,
-        Default = 3,
         High = 4,
-        Max = 5,
     }
 
     public class NotificationChannel : Java.Lang.Object
     {
-        public NotificationChannel(string id, string name, NotificationImportance importance)
-        {
-            Id = id;
-            Name = name;
-            Importance = importance;
-        }
-
-        public string Id { get; }
-        public string Name { get; }
-        public NotificationImportance Importance { get; }
-        public string Description { get; set; }
-        public void EnableVibration(bool vibration) { }
-        public void EnableLights(bool lights) { }
-        public void SetVibrationPattern(long[] pattern) { }
-        public void SetSound(Android.Net.Uri sound, Android.Media.AudioAttributes audioAttributes) { }
+        public NotificationChannel(string id, string name, NotificationImportance importance) { }
     }
 
     /// <summary>The status bar: notifications shown by id; the host prints them and taps them.</summary>
@@ -585,42 +425,30 @@ namespace Android.App
 
         public void Notify(int id, Notification notification) => Device.Notify(id, notification);
 
-        public void Cancel(int id) => Device.CancelNotification(id);
-
-        public void CancelAll() => Device.CancelAllNotifications();
-
-        public void CreateNotificationChannel(NotificationChannel channel) => Device.Channels[channel.Id] = channel;
+        public void CreateNotificationChannel(NotificationChannel channel) { }
     }
 
     [Flags]
     public enum PendingIntentFlags
     {
         OneShot = 0x40000000,
-        NoCreate = 0x20000000,
-        CancelCurrent = 0x10000000,
-        UpdateCurrent = 0x8000000,
-        Immutable = 0x4000000,
     }
 
     public sealed class PendingIntent : Java.Lang.Object
     {
-        readonly Context _context;
         readonly Intent _intent;
         readonly PendingIntentFlags _flags;
         bool _sent;
 
-        PendingIntent(Context context, Intent intent, PendingIntentFlags flags)
+        PendingIntent(Intent intent, PendingIntentFlags flags)
         {
-            _context = context;
             _intent = intent;
             _flags = flags;
         }
 
-        internal Intent Intent => _intent;
-
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent(context, intent, flags);
+            return new PendingIntent(intent, flags);
         }
 
         /// <summary>Starts the intent's activity; a OneShot intent works once only.</summary>
@@ -639,9 +467,4 @@ namespace Android.App
     }
 
     #endregion Notifications
-}
-
-namespace Android.Media
-{
-    public class AudioAttributes : Java.Lang.Object { }
 }

@@ -1,10 +1,9 @@
 // Stand-in for the Xamarin.Android.Support v7 AppCompat/CardView/RecyclerView, Core.UI widgets and Design
-// bindings: AppCompatActivity and its action bar, the v7 AlertDialog, Toolbar, CardView, SearchView,
+// bindings: the v7 AlertDialog, Toolbar, CardView, SearchView,
 // NestedScrollView, SwipeRefreshLayout, Snackbar, CoordinatorLayout, TextInputLayout, TabLayout,
 // BottomSheetBehavior and FloatingActionButton.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
 using Android.StandIn;
 using Android.Views;
@@ -12,74 +11,9 @@ using Android.Widget;
 
 namespace Android.Support.V7.App
 {
-    public class ActionBar : Java.Lang.Object
-    {
-        internal ActionBar(Android.Support.V7.Widget.Toolbar toolbar) { Toolbar = toolbar; }
-
-        internal Android.Support.V7.Widget.Toolbar Toolbar { get; }
-
-        public string Title
-        {
-            get => Toolbar?.Title;
-            set { if (Toolbar != null) Toolbar.Title = value; }
-        }
-
-        public string Subtitle
-        {
-            get => Toolbar?.Subtitle;
-            set { if (Toolbar != null) Toolbar.Subtitle = value; }
-        }
-
-        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { }
-        public void SetHomeButtonEnabled(bool enabled) { }
-        public void SetDisplayShowTitleEnabled(bool showTitle) { }
-        public void SetHomeAsUpIndicator(int resId) { }
-        public void Show() { if (Toolbar != null) Toolbar.Visibility = ViewStates.Visible; }
-        public void Hide() { if (Toolbar != null) Toolbar.Visibility = ViewStates.Gone; }
-    }
-
-    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
-    {
-        public AppCompatActivity() { }
-
-        public AppCompatActivity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public ActionBar SupportActionBar { get; private set; }
-
-        /// <summary>The toolbar becomes the action bar: it shows the title and the options menu.</summary>
-        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar)
-        {
-            SupportActionBar = toolbar != null ? new ActionBar(toolbar) : null;
-            if (toolbar != null && string.IsNullOrEmpty(toolbar.Title))
-                toolbar.Title = Title;
-            InvalidateOptionsMenu();
-        }
-
-        public void SupportInvalidateOptionsMenu() => InvalidateOptionsMenu();
-    }
-
     public class AlertDialog : Android.App.AlertDialog
     {
         protected internal AlertDialog(Context context) : base(context) { }
-
-        public new class Builder : Java.Lang.Object
-        {
-            readonly Android.App.AlertDialog.Builder _builder;
-
-            public Builder(Context context) { _builder = new Android.App.AlertDialog.Builder(context) { Factory = c => new AlertDialog(c) }; }
-
-            public Builder(Context context, int themeResId) : this(context) { }
-
-            public Builder SetTitle(string title) { _builder.SetTitle(title); return this; }
-            public Builder SetMessage(string message) { _builder.SetMessage(message); return this; }
-            public Builder SetCancelable(bool cancelable) { _builder.SetCancelable(cancelable); return this; }
-            public Builder SetView(View view) { _builder.SetView(view); return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { _builder.SetPositiveButton(text, handler); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { _builder.SetNegativeButton(text, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { _builder.SetNeutralButton(text, handler); return this; }
-            public AlertDialog Create() => (AlertDialog)_builder.Create();
-            public AlertDialog Show() => (AlertDialog)_builder.Show();
-        }
     }
 }
 
@@ -93,22 +27,6 @@ namespace Android.Support.V7.Widget
 
         public string Subtitle { get; set; }
 
-        public IMenu Menu { get; } = new Android.Views.Menu(null);
-
-        public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
-
-        public event EventHandler<NavigationClickEventArgs> NavigationClick;
-
-        public void InflateMenu(int resId) => new MenuInflater(Context).Inflate(resId, Menu);
-
-        public void SetNavigationIcon(int resId) { }
-
-        public void SetTitleTextColor(Android.Graphics.Color color) { }
-
-        internal void ClickMenuItem(IMenuItem item) => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item));
-
-        internal void ClickNavigation() => NavigationClick?.Invoke(this, new NavigationClickEventArgs(this));
-
         void Android.Widget.IInflatable.OnFinishInflate() { }
 
         void Android.Widget.IInflatable.SetAttribute(string name, string value)
@@ -118,59 +36,24 @@ namespace Android.Support.V7.Widget
             else if (name == "subtitle")
                 Subtitle = AppResources.ResolveText(value);
         }
-
-        public class MenuItemClickEventArgs : EventArgs
-        {
-            public MenuItemClickEventArgs(bool handled, IMenuItem item) { Handled = handled; Item = item; }
-            public bool Handled { get; set; }
-            public IMenuItem Item { get; }
-        }
-
-        public class NavigationClickEventArgs : EventArgs
-        {
-            public NavigationClickEventArgs(Toolbar toolbar) { }
-        }
     }
 
     public class CardView : FrameLayout
     {
         public CardView(Context context) : base(context) { }
-        public float CardElevation { get; set; }
-        public float Radius { get; set; }
-        public void SetCardBackgroundColor(Android.Graphics.Color color) { }
     }
 
     public class SearchView : LinearLayout
     {
         public SearchView(Context context) : base(context) { }
 
-        public string Query { get; private set; } = "";
-
-        public string QueryHint { get; set; }
-
-        public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
-
-        public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
-
-        public void SetQuery(string query, bool submit)
-        {
-            Query = query ?? "";
-            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, Query));
-            if (submit)
-                QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(false, Query));
-        }
-
         public class QueryTextChangeEventArgs : EventArgs
         {
-            public QueryTextChangeEventArgs(bool handled, string newText) { Handled = handled; NewText = newText; }
-            public bool Handled { get; set; }
             public string NewText { get; }
         }
 
         public class QueryTextSubmitEventArgs : EventArgs
         {
-            public QueryTextSubmitEventArgs(bool handled, string query) { Handled = handled; Query = query; }
-            public bool Handled { get; set; }
             public string Query { get; }
         }
     }
@@ -181,9 +64,7 @@ namespace Android.Support.V7.Widget
 
         public abstract class ViewHolder : Java.Lang.Object
         {
-            protected ViewHolder(View itemView) { ItemView = itemView; }
             public View ItemView { get; }
-            public int AdapterPosition { get; internal set; }
         }
     }
 }
@@ -194,8 +75,6 @@ namespace Android.Support.V4.Widget
     {
         public NestedScrollView(Context context) : base(context) { }
         public bool FillViewport { get; set; }
-        public bool NestedScrollingEnabled { get; set; } = true;
-        public void ScrollTo(int x, int y) { }
     }
 
     public class SwipeRefreshLayout : ViewGroup
@@ -206,20 +85,12 @@ namespace Android.Support.V4.Widget
 
         public event EventHandler Refresh;
 
-        public void SetColorSchemeResources(params int[] colorResIds) { }
-
         /// <summary>The user pulls the list down: the spinner shows and Refresh fires.</summary>
         internal void Pull()
         {
             Refreshing = true;
             Refresh?.Invoke(this, EventArgs.Empty);
         }
-    }
-
-    public class DrawerLayout : ViewGroup
-    {
-        public DrawerLayout(Context context) : base(context) { }
-        public void CloseDrawers() { }
     }
 }
 
@@ -228,17 +99,6 @@ namespace Android.Support.Design.Widget
     public class CoordinatorLayout : ViewGroup
     {
         public CoordinatorLayout(Context context) : base(context) { }
-
-        public new class LayoutParams : MarginLayoutParams
-        {
-            public LayoutParams(int width, int height) : base(width, height) { }
-            public Java.Lang.Object Behavior { get; set; }
-        }
-    }
-
-    public class AppBarLayout : LinearLayout
-    {
-        public AppBarLayout(Context context) : base(context) { }
     }
 
     public class TextInputLayout : LinearLayout, Android.Widget.IInflatable
@@ -248,12 +108,6 @@ namespace Android.Support.Design.Widget
         public string Hint { get; set; }
 
         public string Error { get; set; }
-
-        public bool ErrorEnabled { get; set; }
-
-        public bool HintEnabled { get; set; } = true;
-
-        public EditText EditText => Children.OfType<EditText>().FirstOrDefault();
 
         /// <summary>As on Android, the hint of the EditText inside moves up to the layout.</summary>
         internal override void OnChildAdded(View child)
@@ -274,23 +128,14 @@ namespace Android.Support.Design.Widget
         }
     }
 
-    public class TextInputEditText : EditText
-    {
-        public TextInputEditText(Context context) : base(context) { }
-    }
-
     public class FloatingActionButton : ImageButton
     {
         public FloatingActionButton(Context context) : base(context) { }
-        public void Show() => Visibility = ViewStates.Visible;
-        public void Hide() => Visibility = ViewStates.Gone;
     }
 
     public class Snackbar : Java.Lang.Object
     {
         public const int LengthIndefinite = -2;
-        public const int LengthShort = -1;
-        public const int LengthLong = 0;
 
         Snackbar(View view, string text, int duration)
         {
@@ -323,29 +168,6 @@ namespace Android.Support.Design.Widget
             return new Snackbar(view, text, duration);
         }
 
-        public static Snackbar Make(View view, int resId, int duration) => Make(view, view?.Context.GetString(resId), duration);
-
-        public Snackbar SetText(string text)
-        {
-            Text = text;
-            return this;
-        }
-
-        public Snackbar SetAction(string text, Action<View> clickHandler)
-        {
-            ActionText = text;
-            ActionHandler = clickHandler;
-            return this;
-        }
-
-        public Snackbar SetActionTextColor(Android.Graphics.Color color) => this;
-
-        public Snackbar SetDuration(int duration)
-        {
-            Duration = duration;
-            return this;
-        }
-
         /// <summary>Shows the bar; a new one replaces the one on screen.</summary>
         public void Show()
         {
@@ -371,10 +193,7 @@ namespace Android.Support.Design.Widget
 
     public class TabLayout : LinearLayout
     {
-        public const int ModeScrollable = 0;
         public const int ModeFixed = 1;
-        public const int GravityFill = 0;
-        public const int GravityCenter = 1;
 
         readonly List<Tab> _tabs = new List<Tab>();
         Android.Support.V4.View.ViewPager _pager;
@@ -384,41 +203,11 @@ namespace Android.Support.Design.Widget
 
         public int TabMode { get; set; } = ModeFixed;
 
-        public int TabGravity { get; set; }
-
-        public int TabCount => _tabs.Count;
-
-        public int SelectedTabPosition => _selected;
-
-        public event EventHandler<TabSelectedEventArgs> TabSelected;
-        public event EventHandler<TabUnselectedEventArgs> TabUnselected;
-        public event EventHandler<TabReselectedEventArgs> TabReselected;
-
         internal IReadOnlyList<Tab> Tabs => _tabs;
 
         public Tab NewTab() => new Tab(this);
 
         public Tab GetTabAt(int index) => index >= 0 && index < _tabs.Count ? _tabs[index] : null;
-
-        public void AddTab(Tab tab) => AddTab(tab, _tabs.Count == 0);
-
-        public void AddTab(Tab tab, bool setSelected)
-        {
-            tab.Position = _tabs.Count;
-            _tabs.Add(tab);
-            if (setSelected)
-                Select(tab.Position, true);
-        }
-
-        public void RemoveAllTabs()
-        {
-            _tabs.Clear();
-            _selected = -1;
-        }
-
-        public void SetTabTextColors(Android.Graphics.Color normalColor, Android.Graphics.Color selectedColor) { }
-
-        public void SetSelectedTabIndicatorColor(Android.Graphics.Color color) { }
 
         /// <summary>One tab per page of the pager's adapter, titled by it; tabs and pages follow each other.</summary>
         public void SetupWithViewPager(Android.Support.V4.View.ViewPager viewPager)
@@ -426,7 +215,7 @@ namespace Android.Support.Design.Widget
             _pager = viewPager;
             if (viewPager == null)
                 return;
-            viewPager.PageSelected += (s, e) => Select(e.Position, false);
+            viewPager.PageSelected += (s, e) => Select(e.Position);
             viewPager.AdapterChanged += Populate;
             Populate();
         }
@@ -446,23 +235,14 @@ namespace Android.Support.Design.Widget
                 _tabs.Add(tab);
             }
             if (_tabs.Count > 0)
-                Select(Math.Min(_pager.CurrentItem, _tabs.Count - 1), true);
+                Select(Math.Min(_pager.CurrentItem, _tabs.Count - 1));
         }
 
-        internal void Select(int position, bool fromSetup)
+        internal void Select(int position)
         {
             if (position == _selected)
-            {
-                if (!fromSetup && position >= 0)
-                    TabReselected?.Invoke(this, new TabReselectedEventArgs(_tabs[position]));
                 return;
-            }
-            var old = _selected;
             _selected = position;
-            if (old >= 0 && old < _tabs.Count)
-                TabUnselected?.Invoke(this, new TabUnselectedEventArgs(_tabs[old]));
-            if (position >= 0 && position < _tabs.Count)
-                TabSelected?.Invoke(this, new TabSelectedEventArgs(_tabs[position]));
             if (_pager != null && _pager.CurrentItem != position)
                 _pager.CurrentItem = position;
         }
@@ -479,40 +259,12 @@ namespace Android.Support.Design.Widget
 
             public bool IsSelected => _parent._selected == Position;
 
-            public Tab SetText(string text)
-            {
-                Text = text;
-                return this;
-            }
-
-            public Tab SetIcon(int resId) => this;
-
-            public void Select() => _parent.Select(Position, false);
-        }
-
-        public class TabSelectedEventArgs : EventArgs
-        {
-            public TabSelectedEventArgs(Tab tab) { Tab = tab; }
-            public Tab Tab { get; }
-        }
-
-        public class TabUnselectedEventArgs : EventArgs
-        {
-            public TabUnselectedEventArgs(Tab tab) { Tab = tab; }
-            public Tab Tab { get; }
-        }
-
-        public class TabReselectedEventArgs : EventArgs
-        {
-            public TabReselectedEventArgs(Tab tab) { Tab = tab; }
-            public Tab Tab { get; }
+            public void Select() => _parent.Select(Position);
         }
     }
 
     public class BottomSheetBehavior : Java.Lang.Object
     {
-        public const int StateDragging = 1;
-        public const int StateSettling = 2;
         public const int StateExpanded = 3;
         public const int StateCollapsed = 4;
         public const int StateHidden = 5;
@@ -531,8 +283,6 @@ namespace Android.Support.Design.Widget
         public int PeekHeight { get; set; }
 
         public bool Hideable { get; set; }
-
-        public bool SkipCollapsed { get; set; }
 
         /// <summary>A hidden sheet is off screen; collapsed and expanded sheets show.</summary>
         public int State

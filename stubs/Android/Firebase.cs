@@ -29,8 +29,6 @@ namespace Firebase.Iid
                 }
             }
         }
-
-        public string Id => Token.Substring(0, 11);
     }
 
     public abstract class FirebaseInstanceIdService : Service
@@ -51,18 +49,6 @@ namespace Firebase.Messaging
         }
 
         public IDictionary<string, string> Data { get; }
-
-        public string From { get; set; }
-
-        public string MessageId { get; set; } = Guid.NewGuid().ToString("N");
-
-        public Notification GetNotification() => null;
-
-        public sealed class Notification : Java.Lang.Object
-        {
-            public string Title { get; set; }
-            public string Body { get; set; }
-        }
     }
 
     public abstract class FirebaseMessagingService : Service
@@ -70,7 +56,5 @@ namespace Firebase.Messaging
         protected FirebaseMessagingService() { }
 
         public virtual void OnMessageReceived(RemoteMessage message) { }
-
-        public virtual void OnNewToken(string token) { }
     }
 }

@@ -20,8 +20,6 @@ namespace Android.Support.V4.App
 
         public FragmentActivity() { }
 
-        public FragmentActivity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
         public FragmentManager SupportFragmentManager => _fragments ?? (_fragments = new FragmentManager(this, null));
 
         internal override void PerformCreate()
@@ -90,8 +88,6 @@ namespace Android.Support.V4.App
 
         public Fragment() { }
 
-        public Fragment(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
-
         internal bool Attached;
 
         /// <summary>The host activity while the fragment is attached (null before OnAttach and after OnDetach).</summary>
@@ -111,10 +107,6 @@ namespace Android.Support.V4.App
 
         public string Tag { get; internal set; }
 
-        public int Id => ContainerId;
-
-        public Bundle Arguments { get; set; }
-
         public bool IsAdded { get; internal set; }
 
         public bool IsDetached { get; internal set; }
@@ -122,14 +114,6 @@ namespace Android.Support.V4.App
         public bool IsHidden { get; internal set; }
 
         public bool IsRemoving { get; internal set; }
-
-        public bool IsResumed => State == ResumedState;
-
-        public bool IsVisible => IsAdded && !IsHidden && View != null && View.IsShown;
-
-        public bool UserVisibleHint { get; set; } = true;
-
-        public bool RetainInstance { get; set; }
 
         internal bool MenuVisible { get; private set; } = true;
 
@@ -146,8 +130,6 @@ namespace Android.Support.V4.App
             }
         }
 
-        public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
-
         public void SetMenuVisibility(bool menuVisible)
         {
             if (MenuVisible == menuVisible)
@@ -157,11 +139,7 @@ namespace Android.Support.V4.App
                 Activity?.InvalidateOptionsMenu();
         }
 
-        public string GetString(int resId) => AppResources.GetString(resId);
-
         public void StartActivity(Intent intent) => Device.StartActivity(Activity, intent, -1);
-
-        public void StartActivityForResult(Intent intent, int requestCode) => Device.StartActivity(Activity, intent, requestCode);
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -176,12 +154,8 @@ namespace Android.Support.V4.App
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
         public virtual void OnLowMemory() { }
-        public virtual void OnSaveInstanceState(Bundle outState) { }
-        public virtual void OnHiddenChanged(bool hidden) { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
-        public virtual void OnPrepareOptionsMenu(IMenu menu) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-        public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
 
         internal virtual LayoutInflater GetLayoutInflater(Bundle savedInstanceState) => Activity.LayoutInflater;
@@ -219,15 +193,11 @@ namespace Android.Support.V4.App
 
         internal Fragment Parent { get; }
 
-        public IList<Fragment> Fragments => _added.ToList();
-
         internal IReadOnlyList<Fragment> Added => _added;
 
         public int BackStackEntryCount => _backStack.Count;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-
-        public Fragment FindFragmentById(int id) => _added.LastOrDefault(f => f.ContainerId == id) ?? _retained.LastOrDefault(f => f.ContainerId == id);
 
         public Fragment FindFragmentByTag(string tag) => _added.LastOrDefault(f => f.Tag == tag) ?? _retained.LastOrDefault(f => f.Tag == tag);
 
@@ -298,12 +268,6 @@ namespace Android.Support.V4.App
                             RemoveFragment(op.Fragment, transaction.AddToBackStackCalled);
                         }
                         break;
-                    case OpKind.Hide:
-                        SetHidden(op.Fragment, true);
-                        break;
-                    case OpKind.Show:
-                        SetHidden(op.Fragment, false);
-                        break;
                     case OpKind.Detach:
                         if (_added.Contains(op.Fragment))
                         {
@@ -330,16 +294,6 @@ namespace Android.Support.V4.App
                 _backStack.Add(transaction);
             if (transaction.Ops.Any(o => o.Fragment != null && o.Fragment.HasOptionsMenu))
                 Host?.InvalidateOptionsMenu();
-        }
-
-        void SetHidden(Fragment fragment, bool hidden)
-        {
-            if (fragment.IsHidden == hidden)
-                return;
-            fragment.IsHidden = hidden;
-            if (fragment.View != null)
-                fragment.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
-            fragment.OnHiddenChanged(hidden);
         }
 
         void AddFragment(Fragment fragment, int containerId, string tag)
@@ -389,10 +343,6 @@ namespace Android.Support.V4.App
                     if (_added.Contains(op.Fragment))
                         RemoveFragment(op.Fragment, false);
                 }
-                else if (op.Kind == OpKind.Hide)
-                    SetHidden(op.Fragment, false);
-                else if (op.Kind == OpKind.Show)
-                    SetHidden(op.Fragment, true);
             }
             foreach (var old in transaction.Removed)
             {
@@ -405,8 +355,6 @@ namespace Android.Support.V4.App
             Host?.InvalidateOptionsMenu();
             return true;
         }
-
-        public void PopBackStack() => MainThread.Post(() => PopBackStackImmediate());
 
         internal void DispatchState(int state)
         {
@@ -539,8 +487,6 @@ namespace Android.Support.V4.App
         Add,
         Replace,
         Remove,
-        Hide,
-        Show,
         Detach,
         Attach,
     }
@@ -555,8 +501,6 @@ namespace Android.Support.V4.App
         internal bool AddToBackStackCalled;
 
         internal FragmentTransaction(FragmentManager manager) { _manager = manager; }
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
         {
@@ -584,18 +528,6 @@ namespace Android.Support.V4.App
             return this;
         }
 
-        public FragmentTransaction Hide(Fragment fragment)
-        {
-            Ops.Add((OpKind.Hide, fragment, 0, null));
-            return this;
-        }
-
-        public FragmentTransaction Show(Fragment fragment)
-        {
-            Ops.Add((OpKind.Show, fragment, 0, null));
-            return this;
-        }
-
         public FragmentTransaction Detach(Fragment fragment)
         {
             Ops.Add((OpKind.Detach, fragment, 0, null));
@@ -613,15 +545,6 @@ namespace Android.Support.V4.App
             AddToBackStackCalled = true;
             return this;
         }
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-
-        public FragmentTransaction SetTransition(int transit) => this;
-
-        public const int TransitFragmentOpen = 4097;
-        public const int TransitFragmentFade = 4099;
 
         /// <summary>Runs the transaction after the current UI callback.</summary>
         public int Commit()
@@ -648,22 +571,15 @@ namespace Android.Support.V4.App
 
     public class DialogFragment : Fragment, IDialogInterface
     {
-        public const int StyleNormal = 0;
-        public const int StyleNoTitle = 1;
-
         bool _dismissed;
 
         public DialogFragment() { }
-
-        public DialogFragment(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Dialog Dialog { get; private set; }
 
         public bool Cancelable { get; set; } = true;
 
         public bool ShowsDialog { get; set; } = true;
-
-        public void SetStyle(int style, int theme) { }
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 
@@ -674,12 +590,6 @@ namespace Android.Support.V4.App
         }
 
         public virtual void OnCancel(IDialogInterface dialog) { }
-
-        public void Show(FragmentManager manager, string tag)
-        {
-            _dismissed = false;
-            manager.BeginTransaction().Add(this, tag).Commit();
-        }
 
         public int Show(FragmentTransaction transaction, string tag)
         {
@@ -770,34 +680,24 @@ namespace Android.Support.V4.App
                 }
             });
         }
-
-        public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission) => false;
     }
 
     public static class NotificationCompat
     {
-        public const int PriorityHigh = 1;
-        public const int PriorityMax = 2;
-        public const int DefaultAll = -1;
-
         public class Builder : Java.Lang.Object
         {
             readonly Notification _notification = new Notification();
 
-            public Builder(Context context) { }
+            public Builder(Context context, string channelId) { }
 
-            public Builder(Context context, string channelId) { _notification.ChannelId = channelId; }
-
-            public Builder SetSmallIcon(int icon) { _notification.SmallIcon = icon; return this; }
+            public Builder SetSmallIcon(int icon) => this;
             public Builder SetContentTitle(string title) { _notification.Title = title; return this; }
             public Builder SetContentText(string text) { _notification.Text = text; return this; }
             public Builder SetAutoCancel(bool autoCancel) { _notification.AutoCancel = autoCancel; return this; }
-            public Builder SetVibrate(long[] pattern) { _notification.Vibrate = pattern; return this; }
-            public Builder SetSound(Android.Net.Uri sound) { _notification.Sound = sound; return this; }
+            public Builder SetVibrate(long[] pattern) => this;
+            public Builder SetSound(Android.Net.Uri sound) => this;
             public Builder SetContentIntent(PendingIntent intent) { _notification.ContentIntent = intent; return this; }
             public Builder SetDefaults(int defaults) => this;
-            public Builder SetPriority(int priority) => this;
-            public Builder SetChannelId(string channelId) { _notification.ChannelId = channelId; return this; }
             public Notification Build() => _notification;
         }
     }
@@ -810,8 +710,6 @@ namespace Android.Support.V4.Content
         public static Android.Content.PM.Permission CheckSelfPermission(Context context, string permission) => Device.PermissionState(permission);
 
         public static int GetColor(Context context, int id) => AppResources.GetColor(id);
-
-        public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => new Android.Graphics.Drawables.Drawable();
     }
 }
 
@@ -822,17 +720,10 @@ namespace Android.Support.V4.View
     public static class ViewCompat
     {
         public static void SetNestedScrollingEnabled(Android.Views.View view, bool enabled) { }
-
-        public static void SetElevation(Android.Views.View view, float elevation) { }
     }
 
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        internal event Action Changed;
-
-        public const int PositionUnchanged = -1;
-        public const int PositionNone = -2;
-
         public abstract int Count { get; }
 
         public abstract bool IsViewFromObject(Android.Views.View view, Java.Lang.Object @object);
@@ -847,13 +738,7 @@ namespace Android.Support.V4.View
 
         public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
 
-        public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
-
         public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
-
-        public string GetPageTitle(int position) => GetPageTitleFormatted(position)?.ToString();
-
-        public virtual void NotifyDataSetChanged() => Changed?.Invoke();
     }
 
     public class ViewPager : ViewGroup
@@ -862,7 +747,6 @@ namespace Android.Support.V4.View
         int _current;
         bool _layoutPending;
         readonly Dictionary<int, Java.Lang.Object> _items = new Dictionary<int, Java.Lang.Object>();
-        readonly List<IOnPageChangeListener> _listeners = new List<IOnPageChangeListener>();
 
         public ViewPager(Context context) : base(context) { }
 
@@ -873,7 +757,6 @@ namespace Android.Support.V4.View
             {
                 if (_adapter != null)
                 {
-                    _adapter.Changed -= RequestLayout;
                     _adapter.StartUpdate(this);
                     foreach (var pair in _items)
                         _adapter.DestroyItem(this, pair.Key, pair.Value);
@@ -882,8 +765,6 @@ namespace Android.Support.V4.View
                 }
                 _adapter = value;
                 _current = 0;
-                if (_adapter != null)
-                    _adapter.Changed += RequestLayout;
                 RequestLayout();
                 AdapterChanged?.Invoke();
             }
@@ -915,10 +796,6 @@ namespace Android.Support.V4.View
 
         public event EventHandler<PageSelectedEventArgs> PageSelected;
 
-        public void AddOnPageChangeListener(IOnPageChangeListener listener) => _listeners.Add(listener);
-
-        public void RemoveOnPageChangeListener(IOnPageChangeListener listener) => _listeners.Remove(listener);
-
         public void SetCurrentItem(int item, bool smoothScroll)
         {
             if (_adapter != null && _adapter.Count > 0)
@@ -926,11 +803,7 @@ namespace Android.Support.V4.View
             bool changed = item != _current;
             _current = item;
             if (changed)
-            {
                 PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
-                foreach (var l in _listeners.ToList())
-                    l.OnPageSelected(item);
-            }
             RequestLayout();
         }
 
@@ -982,13 +855,6 @@ namespace Android.Support.V4.View
             return Children.Where(c => _adapter.IsViewFromObject(c, item)).ToList();
         }
 
-        public interface IOnPageChangeListener
-        {
-            void OnPageScrollStateChanged(int state);
-            void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
-            void OnPageSelected(int position);
-        }
-
         public class PageSelectedEventArgs : EventArgs
         {
             public PageSelectedEventArgs(int position) { Position = position; }
@@ -1029,10 +895,7 @@ namespace Android.Support.V4.App
                 _transaction.Add(container.Id, fragment, name);
             }
             if (fragment != _primary)
-            {
                 fragment.SetMenuVisibility(false);
-                fragment.UserVisibleHint = false;
-            }
             return fragment;
         }
 
@@ -1049,15 +912,9 @@ namespace Android.Support.V4.App
             if (fragment == _primary)
                 return;
             if (_primary != null)
-            {
                 _primary.SetMenuVisibility(false);
-                _primary.UserVisibleHint = false;
-            }
             if (fragment != null)
-            {
                 fragment.SetMenuVisibility(true);
-                fragment.UserVisibleHint = true;
-            }
             _primary = fragment;
         }
 
@@ -1070,10 +927,5 @@ namespace Android.Support.V4.App
                 t.CommitNowAllowingStateLoss();
             }
         }
-    }
-
-    public abstract class FragmentStatePagerAdapter : FragmentPagerAdapter
-    {
-        protected FragmentStatePagerAdapter(FragmentManager fm) : base(fm) { }
     }
 }

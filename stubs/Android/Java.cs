@@ -8,7 +8,6 @@ namespace Java.Lang
 {
     public interface ICharSequence : IEnumerable
     {
-        int Length();
         string ToString();
     }
 
@@ -17,8 +16,6 @@ namespace Java.Lang
         internal object _value;
 
         public Object() { }
-
-        public Object(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) { }
 
         internal static Object Wrap(object value)
         {
@@ -31,11 +28,6 @@ namespace Java.Lang
             return new Object { _value = value };
         }
 
-        /// <summary>The .NET value this object wraps (itself when it wraps none).</summary>
-        internal object Unwrap() => _value ?? this;
-
-        public IntPtr Handle => IntPtr.Zero;
-
         public T[] ToArray<T>()
         {
             if (_value is IEnumerable items)
@@ -43,11 +35,7 @@ namespace Java.Lang
             return new T[0];
         }
 
-        public T JavaCast<T>() where T : class => this as T;
-
         public virtual void Dispose() { }
-
-        protected virtual void Dispose(bool disposing) { }
 
         public override string ToString() => _value != null ? Convert.ToString(_value, System.Globalization.CultureInfo.InvariantCulture) : GetType().FullName;
 
@@ -62,20 +50,7 @@ namespace Java.Lang
 
         public static implicit operator Object(string value) => value == null ? null : new String(value);
         public static implicit operator Object(int value) => Wrap(value);
-        public static implicit operator Object(long value) => Wrap(value);
-        public static implicit operator Object(bool value) => Wrap(value);
-        public static implicit operator Object(double value) => Wrap(value);
-        public static implicit operator Object(float value) => Wrap(value);
         public static implicit operator Object(int[] value) => Wrap(value);
-        public static implicit operator Object(string[] value) => Wrap(value);
-
-        public static explicit operator string(Object value) => value?.ToString();
-        public static explicit operator int(Object value) => Convert.ToInt32(value._value);
-        public static explicit operator long(Object value) => Convert.ToInt64(value._value);
-        public static explicit operator bool(Object value) => Convert.ToBoolean(value._value);
-        public static explicit operator double(Object value) => Convert.ToDouble(value._value);
-        public static explicit operator int[](Object value) => value?.ToArray<int>();
-        public static explicit operator string[](Object value) => value?.ToArray<string>();
     }
 
     public sealed class String : Object, ICharSequence
@@ -88,8 +63,6 @@ namespace Java.Lang
             _value = _text;
         }
 
-        public int Length() => _text.Length;
-
         public IEnumerator GetEnumerator() => _text.GetEnumerator();
 
         public override string ToString() => _text;
@@ -97,15 +70,7 @@ namespace Java.Lang
 
     public class Exception : System.Exception
     {
-        public Exception() { }
         public Exception(string message) : base(message) { }
-    }
-
-    public class Runnable : Object
-    {
-        readonly Action _action;
-        public Runnable(Action action) { _action = action; }
-        public void Run() => _action?.Invoke();
     }
 }
 
@@ -114,29 +79,5 @@ namespace Android.Runtime
     public enum JniHandleOwnership
     {
         DoNotTransfer = 0,
-        TransferLocalRef = 1,
-        TransferGlobalRef = 2,
-    }
-
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Constructor | AttributeTargets.Field, AllowMultiple = false)]
-    public sealed class RegisterAttribute : Attribute
-    {
-        public RegisterAttribute(string name) { Name = name; }
-        public RegisterAttribute(string name, string signature, string connector) { Name = name; Signature = signature; Connector = connector; }
-        public string Name { get; }
-        public string Signature { get; }
-        public string Connector { get; }
-        public bool DoNotGenerateAcw { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.All)]
-    public sealed class PreserveAttribute : Attribute
-    {
-        public bool AllMembers { get; set; }
-    }
-
-    public interface IJavaObject : IDisposable
-    {
-        IntPtr Handle { get; }
     }
 }

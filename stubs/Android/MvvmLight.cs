@@ -28,19 +28,11 @@ namespace GalaSoft.MvvmLight.Helpers
     {
         public BindingMode Mode { get; protected set; }
 
-        public object TopSource { get; protected set; }
-
-        public object TopTarget { get; protected set; }
-
         public abstract void Detach();
 
         public abstract void ForceUpdateValueFromSourceToTarget();
 
         public abstract void ForceUpdateValueFromTargetToSource();
-
-        public event EventHandler ValueChanged;
-
-        protected void RaiseValueChanged() => ValueChanged?.Invoke(this, EventArgs.Empty);
     }
 
     /// <summary>
@@ -58,8 +50,6 @@ namespace GalaSoft.MvvmLight.Helpers
         readonly TSource _targetNullValue;
         readonly List<Action> _unhook = new List<Action>();
         readonly List<Action> _unhookTarget = new List<Action>();
-        Func<TSource, TTarget> _convert;
-        Func<TTarget, TSource> _convertBack;
         bool _updating;
         bool _detached;
 
@@ -68,42 +58,11 @@ namespace GalaSoft.MvvmLight.Helpers
             TSource fallbackValue = default(TSource), TSource targetNullValue = default(TSource))
         {
             Mode = mode;
-            TopSource = source;
-            TopTarget = target;
             _fallbackValue = fallbackValue;
             _targetNullValue = targetNullValue;
             _source = new Path(sourcePropertyExpression.Body);
             _target = targetPropertyExpression != null ? new Path(targetPropertyExpression.Body) : null;
             Attach();
-        }
-
-        public TSource Value
-        {
-            get
-            {
-                var value = _source.GetValue(out bool ok);
-                return ok ? Coerce<TSource>(value) : _fallbackValue;
-            }
-        }
-
-        public Binding<TSource, TTarget> ConvertSourceToTarget(Func<TSource, TTarget> convert)
-        {
-            _convert = convert;
-            ForceUpdateValueFromSourceToTarget();
-            return this;
-        }
-
-        public Binding<TSource, TTarget> ConvertTargetToSource(Func<TTarget, TSource> convertBack)
-        {
-            _convertBack = convertBack;
-            return this;
-        }
-
-        public Binding<TSource, TTarget> WhenSourceChanges(Action callback)
-        {
-            ValueChanged += (s, e) => callback();
-            callback();
-            return this;
         }
 
         void Attach()
@@ -196,7 +155,7 @@ namespace GalaSoft.MvvmLight.Helpers
                 _updating = true;
                 try
                 {
-                    TTarget converted = _convert != null ? _convert(value) : Coerce<TTarget>(value);
+                    TTarget converted = Coerce<TTarget>(value);
                     _target.SetValue(converted);
                 }
                 finally
@@ -204,7 +163,6 @@ namespace GalaSoft.MvvmLight.Helpers
                     _updating = false;
                 }
             }
-            RaiseValueChanged();
         }
 
         public override void ForceUpdateValueFromTargetToSource()
@@ -217,7 +175,7 @@ namespace GalaSoft.MvvmLight.Helpers
             _updating = true;
             try
             {
-                TSource value = _convertBack != null ? _convertBack(Coerce<TTarget>(raw)) : Coerce<TSource>(raw);
+                TSource value = Coerce<TSource>(raw);
                 _source.SetValue(value);
             }
             finally
@@ -391,13 +349,6 @@ namespace GalaSoft.MvvmLight.Helpers
         {
             return new Binding<TSource, TTarget>(target, sourcePropertyExpression, target, targetPropertyExpression, mode, fallbackValue, targetNullValue);
         }
-
-        public static Binding<TSource, TSource> SetBinding<TSource>(this object source,
-            Expression<Func<TSource>> sourcePropertyExpression, BindingMode mode = BindingMode.Default,
-            TSource fallbackValue = default(TSource), TSource targetNullValue = default(TSource))
-        {
-            return new Binding<TSource, TSource>(source, sourcePropertyExpression, null, null, mode, fallbackValue, targetNullValue);
-        }
     }
 
     /// <summary>A RecyclerView view holder that caches the views it looked up and the bindings saved on them.</summary>
@@ -405,8 +356,6 @@ namespace GalaSoft.MvvmLight.Helpers
     {
         readonly Dictionary<int, View> _views = new Dictionary<int, View>();
         readonly Dictionary<View, List<Binding>> _bindings = new Dictionary<View, List<Binding>>();
-
-        public CachingViewHolder(View itemView) : base(itemView) { }
 
         public T FindCachedViewById<T>(int viewId) where T : View
         {
@@ -424,16 +373,6 @@ namespace GalaSoft.MvvmLight.Helpers
                 _bindings[view] = list = new List<Binding>();
             list.Add(binding);
         }
-
-        public void DetachBindings(View view)
-        {
-            if (_bindings.TryGetValue(view, out var list))
-            {
-                foreach (var b in list)
-                    b.Detach();
-                list.Clear();
-            }
-        }
     }
 }
 
@@ -441,26 +380,12 @@ namespace GalaSoft.MvvmLight.Views
 {
     public class ActivityBase : Activity
     {
-        public static ActivityBase CurrentActivity { get; internal set; }
-
-        public static void GoBack()
-        {
-            CurrentActivity?.OnBackPressed();
-        }
-
-        protected override void OnResume()
-        {
-            CurrentActivity = this;
-            base.OnResume();
-        }
     }
 
     /// <summary>Maps page keys to activity types; NavigateTo starts the activity from the one on screen.</summary>
     public class NavigationService : INavigationService
     {
         readonly Dictionary<string, Type> _pages = new Dictionary<string, Type>();
-        internal static readonly Dictionary<Guid, object> _parameters = new Dictionary<Guid, object>();
-        const string ParameterKey = "ParameterKey";
         const string RootPageKey = "-- ROOT --";
 
         public string CurrentPageKey
@@ -499,32 +424,7 @@ namespace GalaSoft.MvvmLight.Views
                     throw new ArgumentException(string.Format("No such page: {0}. Did you forget to call NavigationService.Configure?", pageKey), nameof(pageKey));
             }
             var intent = new Intent(Device.TopActivity, type);
-            if (parameter != null)
-            {
-                var id = Guid.NewGuid();
-                lock (_parameters)
-                    _parameters[id] = parameter;
-                intent.PutExtra(ParameterKey, id.ToString());
-            }
             MainThread.Run(() => Device.StartActivity(Device.TopActivity, intent, -1));
         }
-
-        public object GetAndRemoveParameter(Intent intent)
-        {
-            var key = intent?.GetStringExtra(ParameterKey);
-            if (key == null || !Guid.TryParse(key, out var id))
-                return null;
-            lock (_parameters)
-            {
-                if (_parameters.TryGetValue(id, out var value))
-                {
-                    _parameters.Remove(id);
-                    return value;
-                }
-            }
-            return null;
-        }
-
-        public T GetAndRemoveParameter<T>(Intent intent) => (T)GetAndRemoveParameter(intent);
     }
 }

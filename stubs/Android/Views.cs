@@ -19,12 +19,9 @@ namespace Android.Views
         Gone = 8,
     }
 
-    public interface IViewParent { }
-
     public class ContextThemeWrapper : ContextWrapper
     {
         public ContextThemeWrapper() { }
-        public ContextThemeWrapper(Context baseContext, int themeResId) : base(baseContext) { }
     }
 
     public class View : Java.Lang.Object
@@ -54,40 +51,13 @@ namespace Android.Views
         /// <summary>The name of the view's id in the layout ("@+id/name"); null when it has none.</summary>
         public string IdName { get; set; }
 
-        public IViewParent Parent => ParentGroup;
-
         internal ViewGroup ParentGroup { get; set; }
-
-        public View RootView
-        {
-            get
-            {
-                View v = this;
-                while (v.ParentGroup != null)
-                    v = v.ParentGroup;
-                return v;
-            }
-        }
 
         public virtual ViewStates Visibility { get; set; }
 
         public virtual bool Enabled { get; set; } = true;
 
         public bool Clickable { get; set; }
-
-        public bool LongClickable { get; set; }
-
-        public bool Focusable { get; set; }
-
-        public bool Selected { get; set; }
-
-        public bool Activated { get; set; }
-
-        public float Alpha { get; set; } = 1f;
-
-        public float Rotation { get; set; }
-
-        public Java.Lang.Object Tag { get; set; }
 
         public void SetTag(int key, Java.Lang.Object tag) => _tags[key] = tag;
 
@@ -101,63 +71,17 @@ namespace Android.Views
 
         public IBinder WindowToken { get; } = new WindowToken();
 
-        public int Width => 0;
-        public int Height => 0;
-        public int MeasuredWidth => 0;
-        public int MeasuredHeight => 0;
         public int MeasuredHeightAndState => 0;
-        public int PaddingLeft { get; private set; }
-        public int PaddingTop { get; private set; }
-        public int PaddingRight { get; private set; }
-        public int PaddingBottom { get; private set; }
 
-        public void SetPadding(int left, int top, int right, int bottom)
-        {
-            PaddingLeft = left;
-            PaddingTop = top;
-            PaddingRight = right;
-            PaddingBottom = bottom;
-        }
+        public void SetPadding(int left, int top, int right, int bottom) { }
 
-        public Animations.Animation Animation { get; private set; }
+        public void StartAnimation(Animations.Animation animation) { }
 
-        internal Android.Animation.ValueAnimator Animator { get; set; }
+        public void ClearAnimation() { }
 
-        public void StartAnimation(Animations.Animation animation) => Animation = animation;
-
-        public void ClearAnimation() => Animation = null;
-
-        internal Android.Graphics.Color? BackgroundColor { get; private set; }
-
-        public virtual void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color;
-
-        public void SetBackgroundResource(int resid) { }
-
-        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable drawable) { }
-
-        public Android.Graphics.Drawables.Drawable Background { get; set; }
-
-        public void SetMinimumHeight(int minHeight) { }
-
-        public bool RequestFocus() => true;
-
-        public void ClearFocus() { }
-
-        public void Invalidate() { }
+        public virtual void SetBackgroundColor(Android.Graphics.Color color) { }
 
         public virtual void RequestLayout() { }
-
-        public bool Post(Action action)
-        {
-            MainThread.Post(action);
-            return true;
-        }
-
-        public bool PostDelayed(Action action, long delayMillis)
-        {
-            MainThread.PostDelayed(action, delayMillis);
-            return true;
-        }
 
         public event EventHandler Click
         {
@@ -166,8 +90,6 @@ namespace Android.Views
         }
 
         EventHandler _click;
-
-        public event EventHandler<LongClickEventArgs> LongClick;
 
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
@@ -202,9 +124,7 @@ namespace Android.Views
             return handled;
         }
 
-        public bool CallOnClick() => PerformClick();
-
-        internal void RaiseFocusChange(bool hasFocus) => FocusChange?.Invoke(this, new FocusChangeEventArgs(hasFocus));
+        internal void RaiseFocusChange() => FocusChange?.Invoke(this, new FocusChangeEventArgs());
 
         public virtual View FindViewById(int id) => id == _id ? this : null;
 
@@ -221,51 +141,23 @@ namespace Android.Views
         /// <summary>Set by a BottomSheetBehavior in its hidden state (the sheet is off screen).</summary>
         internal bool SheetHidden { get; set; }
 
-        /// <summary>True when this view and all its parents are visible.</summary>
-        internal bool IsShown
-        {
-            get
-            {
-                for (View v = this; v != null; v = v.ParentGroup)
-                    if (v.Visibility != ViewStates.Visible || v.SheetHidden)
-                        return false;
-                return true;
-            }
-        }
-
         public interface IOnClickListener
         {
             void OnClick(View v);
         }
 
-        public class FocusChangeEventArgs : EventArgs
-        {
-            public FocusChangeEventArgs(bool hasFocus) { HasFocus = hasFocus; }
-            public bool HasFocus { get; }
-        }
-
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
+        public class FocusChangeEventArgs : EventArgs { }
 
         public override string ToString() => GetType().Name + (IdName != null ? "#" + IdName : "");
     }
 
-    public class ViewGroup : View, IViewParent
+    public class ViewGroup : View
     {
         readonly List<View> _children = new List<View>();
 
         public ViewGroup(Context context) : base(context) { }
 
-        public int ChildCount => _children.Count;
-
         internal IReadOnlyList<View> Children => _children;
-
-        public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
-
-        public int IndexOfChild(View child) => _children.IndexOf(child);
 
         public virtual void AddView(View child) => AddView(child, -1);
 
@@ -281,14 +173,6 @@ namespace Android.Views
             OnChildAdded(child);
         }
 
-        public void AddView(View child, LayoutParams layoutParams)
-        {
-            child.LayoutParameters = layoutParams;
-            AddView(child);
-        }
-
-        public void AddView(View child, int width, int height) => AddView(child, new LayoutParams(width, height));
-
         internal virtual void OnChildAdded(View child) { }
 
         public virtual void RemoveView(View view)
@@ -296,8 +180,6 @@ namespace Android.Views
             if (_children.Remove(view))
                 view.ParentGroup = null;
         }
-
-        public void RemoveViewAt(int index) => RemoveView(_children[index]);
 
         public virtual void RemoveAllViews()
         {
@@ -322,34 +204,14 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
             {
-                Width = width;
                 Height = height;
             }
 
-            public int Width { get; set; }
             public int Height { get; set; }
-        }
-
-        public class MarginLayoutParams : LayoutParams
-        {
-            public MarginLayoutParams(int width, int height) : base(width, height) { }
-            public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int RightMargin { get; set; }
-            public int BottomMargin { get; set; }
-
-            public void SetMargins(int left, int top, int right, int bottom)
-            {
-                LeftMargin = left;
-                TopMargin = top;
-                RightMargin = right;
-                BottomMargin = bottom;
-            }
         }
     }
 
@@ -524,9 +386,6 @@ namespace Android.Views
                     case "clickable":
                         view.Clickable = value == "true";
                         break;
-                    case "tag":
-                        view.Tag = AppResources.ResolveText(value);
-                        break;
                     default:
                         if (view is Android.Widget.IInflatable inflatable)
                             inflatable.SetAttribute(name, value);
@@ -538,43 +397,20 @@ namespace Android.Views
 
     #region Menus
 
-    public enum ShowAsAction
-    {
-        Never = 0,
-        IfRoom = 1,
-        Always = 2,
-        WithText = 4,
-        CollapseActionView = 8,
-    }
-
     public interface IMenuItem
     {
         int ItemId { get; }
         int GroupId { get; }
-        Java.Lang.ICharSequence TitleFormatted { get; }
         bool IsVisible { get; }
         bool IsEnabled { get; }
-        bool IsChecked { get; }
-        View ActionView { get; }
-        IMenuItem SetTitle(string title);
         IMenuItem SetVisible(bool visible);
         IMenuItem SetEnabled(bool enabled);
-        IMenuItem SetChecked(bool isChecked);
-        IMenuItem SetIcon(int iconRes);
-        IMenuItem SetActionView(View view);
-        void SetShowAsAction(ShowAsAction actionEnum);
     }
 
     public interface IMenu
     {
-        IMenuItem Add(string title);
         IMenuItem Add(int groupId, int itemId, int order, string title);
-        IMenuItem FindItem(int id);
-        IMenuItem GetItem(int index);
         void RemoveItem(int id);
-        void Clear();
-        int Size();
-        bool HasVisibleItems { get; }
     }
 
     internal sealed class MenuItem : Java.Lang.Object, IMenuItem
@@ -590,29 +426,15 @@ namespace Android.Views
         public int ItemId { get; }
         public int GroupId { get; }
         public string Title { get; private set; }
-        public Java.Lang.ICharSequence TitleFormatted => new Java.Lang.String(Title);
         public bool IsVisible { get; private set; } = true;
         public bool IsEnabled { get; private set; } = true;
-        public bool IsChecked { get; private set; }
-        public View ActionView { get; private set; }
-        public IMenuItem SetTitle(string title) { Title = title; return this; }
         public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
         public IMenuItem SetEnabled(bool enabled) { IsEnabled = enabled; return this; }
-        public IMenuItem SetChecked(bool isChecked) { IsChecked = isChecked; return this; }
-        public IMenuItem SetIcon(int iconRes) => this;
-        public IMenuItem SetActionView(View view) { ActionView = view; return this; }
-        public void SetShowAsAction(ShowAsAction actionEnum) { }
     }
 
     internal sealed class Menu : Java.Lang.Object, IMenu
     {
-        public Menu(Context context) { Context = context; }
-
-        public Context Context { get; }
-
         public readonly List<MenuItem> Items = new List<MenuItem>();
-
-        public IMenuItem Add(string title) => Add(0, 0, 0, title);
 
         public IMenuItem Add(int groupId, int itemId, int order, string title)
         {
@@ -621,24 +443,12 @@ namespace Android.Views
             return item;
         }
 
-        public IMenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
-
-        public IMenuItem GetItem(int index) => Items[index];
-
         public void RemoveItem(int id) => Items.RemoveAll(i => i.ItemId == id);
-
-        public void Clear() => Items.Clear();
-
-        public int Size() => Items.Count;
-
-        public bool HasVisibleItems => Items.Any(i => i.IsVisible);
     }
 
     public class MenuInflater : Java.Lang.Object
     {
-        readonly Context _context;
-
-        internal MenuInflater(Context context) { _context = context; }
+        internal MenuInflater() { }
 
         /// <summary>Adds the items of res/menu/&lt;name&gt;.xml (groups and sub-menus flattened) to the menu.</summary>
         public void Inflate(int menuRes, IMenu menu)
@@ -679,77 +489,22 @@ namespace Android.Views
 
     public enum WindowFeatures
     {
-        OptionsPanel = 0,
         NoTitle = 1,
-        ActionBar = 8,
-    }
-
-    [Flags]
-    public enum WindowManagerFlags
-    {
-        KeepScreenOn = 0x80,
-        Fullscreen = 0x400,
-        DrawsSystemBarBackgrounds = unchecked((int)0x80000000),
-        TranslucentStatus = 0x4000000,
     }
 
     public class WindowManagerLayoutParams : ViewGroup.LayoutParams
     {
         public WindowManagerLayoutParams() : base(MatchParent, MatchParent) { }
         public int WindowAnimations { get; set; }
-        public GravityFlags Gravity { get; set; }
-        public float DimAmount { get; set; }
-    }
-
-    [Flags]
-    public enum GravityFlags
-    {
-        NoGravity = 0,
-        Top = 0x30,
-        Bottom = 0x50,
-        Center = 0x11,
-        CenterHorizontal = 0x1,
-        CenterVertical = 0x10,
-    }
-
-    public enum SoftInput
-    {
-        StateUnspecified = 0,
-        StateHidden = 2,
-        StateAlwaysHidden = 3,
-        AdjustResize = 0x10,
-        AdjustPan = 0x20,
     }
 
     public class Window : Java.Lang.Object
     {
-        internal Window(Context context) { Context = context; }
-
-        public Context Context { get; }
+        internal Window() { }
 
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
 
         public bool RequestFeature(WindowFeatures featureId) => true;
-
-        public void SetLayout(int width, int height)
-        {
-            Attributes.Width = width;
-            Attributes.Height = height;
-        }
-
-        public void SetGravity(GravityFlags gravity) => Attributes.Gravity = gravity;
-
-        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable drawable) { }
-
-        public void SetBackgroundDrawableResource(int resId) { }
-
-        public void SetSoftInputMode(SoftInput mode) { }
-
-        public void AddFlags(WindowManagerFlags flags) { }
-
-        public void ClearFlags(WindowManagerFlags flags) { }
-
-        public void SetStatusBarColor(Android.Graphics.Color color) { }
     }
 
     #endregion Window
@@ -759,15 +514,11 @@ namespace Android.Views.InputMethods
 {
     public enum HideSoftInputFlags
     {
-        None = 0,
-        ImplicitOnly = 1,
-        NotAlways = 2,
     }
 
     public enum ShowFlags
     {
         Implicit = 1,
-        Forced = 2,
     }
 
     /// <summary>There is no soft keyboard: the calls succeed and change nothing on screen.</summary>
@@ -778,8 +529,6 @@ namespace Android.Views.InputMethods
         public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags) => true;
 
         public bool ShowSoftInput(View view, ShowFlags flags) => true;
-
-        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) { }
     }
 }
 
@@ -787,18 +536,11 @@ namespace Android.Views.Animations
 {
     public class Animation : Java.Lang.Object
     {
-        internal Animation(string name) { Name = name; }
-        internal string Name { get; }
-        public long Duration { get; set; }
-        public int RepeatCount { get; set; }
+        internal Animation() { }
     }
 
     public static class AnimationUtils
     {
-        public static Animation LoadAnimation(Context context, int id)
-        {
-            AppResources.TryGetName(id, out _, out var name);
-            return new Animation(name);
-        }
+        public static Animation LoadAnimation(Context context, int id) => new Animation();
     }
 }

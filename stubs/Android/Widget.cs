@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.Widget: text, buttons, checkable buttons, radio groups, images,
-// layouts, spinners, list views and expandable list views (rows built through their adapters), adapters
-// and toasts. State stays in memory; events fire as on a phone.
+// layouts, spinners, list views and expandable list views (rows built through their adapters) and
+// adapters. State stays in memory; events fire as on a phone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,81 +25,14 @@ namespace Android.Widget
         public FrameLayout(Context context) : base(context) { }
     }
 
-    public enum Orientation
-    {
-        Horizontal = 0,
-        Vertical = 1,
-    }
-
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : base(context) { }
-
-        public Orientation Orientation { get; set; }
-
-        public new class LayoutParams : MarginLayoutParams
-        {
-            public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
-            public float Weight { get; set; }
-            public GravityFlags Gravity { get; set; }
-        }
     }
 
     public class RelativeLayout : ViewGroup
     {
         public RelativeLayout(Context context) : base(context) { }
-
-        public new class LayoutParams : MarginLayoutParams
-        {
-            public LayoutParams(int width, int height) : base(width, height) { }
-            public void AddRule(LayoutRules verb) { }
-            public void AddRule(LayoutRules verb, int subject) { }
-        }
-    }
-
-    public enum LayoutRules
-    {
-        LeftOf = 0,
-        RightOf = 1,
-        Above = 2,
-        Below = 3,
-        AlignParentTop = 10,
-        AlignParentBottom = 12,
-        CenterInParent = 13,
-    }
-
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : base(context) { }
-        public void ScrollTo(int x, int y) { }
-        public bool FullScroll(FocusSearchDirection direction) => true;
-    }
-
-    public enum FocusSearchDirection
-    {
-        Up = 33,
-        Down = 130,
-    }
-
-    public class HorizontalScrollView : FrameLayout
-    {
-        public HorizontalScrollView(Context context) : base(context) { }
-    }
-
-    public class TableLayout : LinearLayout
-    {
-        public TableLayout(Context context) : base(context) { }
-    }
-
-    public class TableRow : LinearLayout
-    {
-        public TableRow(Context context) : base(context) { }
-    }
-
-    public class GridLayout : ViewGroup
-    {
-        public GridLayout(Context context) : base(context) { }
     }
 
     #endregion Layouts
@@ -115,8 +48,6 @@ namespace Android.Widget
         public enum BufferType
         {
             Normal = 0,
-            Spannable = 1,
-            Editable = 2,
         }
 
         public virtual string Text
@@ -125,61 +56,25 @@ namespace Android.Widget
             set => SetTextCore(value);
         }
 
-        public Java.Lang.ICharSequence TextFormatted
-        {
-            get => new Java.Lang.String(_text);
-            set => SetTextCore(value?.ToString());
-        }
-
         public string Hint { get; set; }
 
         public string Error { get; set; }
 
-        public float TextSize { get; set; } = 14f;
-
-        public Android.Graphics.Typeface Typeface { get; private set; }
-
-        public GravityFlags Gravity { get; set; }
-
-        public InputTypes InputType { get; set; }
-
-        internal Android.Graphics.Color? TextColor { get; private set; }
-
-        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
         public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
         void SetTextCore(string value)
         {
-            value = value ?? "";
-            var old = _text;
-            BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length, value.Length));
-            _text = value;
-            TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, old.Length, value.Length));
-            AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(null));
+            _text = value ?? "";
+            TextChanged?.Invoke(this, new TextChangedEventArgs());
         }
 
         public void SetText(string text, BufferType type) => Text = text;
 
-        public void SetText(Java.Lang.ICharSequence text, BufferType type) => Text = text?.ToString();
+        public void SetTextColor(Android.Graphics.Color color) { }
 
-        public void SetText(int resid) => Text = Context.GetString(resid);
+        public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }
 
-        public void SetTextColor(Android.Graphics.Color color) => TextColor = color;
-
-        public void SetTextSize(Android.Util.ComplexUnitType unit, float size) => TextSize = size;
-
-        public void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) => Typeface = tf;
-
-        public void SetTypeface(Android.Graphics.Typeface tf) => Typeface = tf;
-
-        public void SetTextIsSelectable(bool selectable) { }
-
-        public void SetMaxLines(int maxLines) { }
-
-        public void SetLines(int lines) { }
-
-        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
+        public void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) { }
 
         public virtual void SetAttribute(string name, string value)
         {
@@ -200,15 +95,6 @@ namespace Android.Widget
     public class EditText : TextView
     {
         public EditText(Context context) : base(context) { Clickable = true; }
-
-        public void SetSelection(int index) { }
-
-        public void SelectAll() { }
-    }
-
-    public class AutoCompleteTextView : EditText
-    {
-        public AutoCompleteTextView(Context context) : base(context) { }
     }
 
     public class Button : TextView
@@ -274,15 +160,6 @@ namespace Android.Widget
     public class Switch : CompoundButton
     {
         public Switch(Context context) : base(context) { }
-        public string TextOn { get; set; }
-        public string TextOff { get; set; }
-    }
-
-    public class ToggleButton : CompoundButton
-    {
-        public ToggleButton(Context context) : base(context) { }
-        public string TextOn { get; set; }
-        public string TextOff { get; set; }
     }
 
     public class RadioButton : CompoundButton
@@ -363,37 +240,6 @@ namespace Android.Widget
             CheckedChange?.Invoke(this, new CheckedChangeEventArgs(id));
         }
 
-        public void Check(int id)
-        {
-            if (id != -1 && id == CheckedRadioButtonId)
-                return;
-            if (id == -1)
-            {
-                ClearCheck();
-                return;
-            }
-            var button = Buttons().FirstOrDefault(b => b.Id == id);
-            if (button != null)
-                button.Checked = true;
-            else
-                SetCheckedId(id);
-        }
-
-        public void ClearCheck()
-        {
-            _protect = true;
-            try
-            {
-                foreach (var b in Buttons())
-                    b.Checked = false;
-            }
-            finally
-            {
-                _protect = false;
-            }
-            SetCheckedId(-1);
-        }
-
         internal override void OnChildAdded(View child)
         {
             if (child is RadioButton rb && rb.Checked)
@@ -442,15 +288,6 @@ namespace Android.Widget
         }
     }
 
-    public enum ScaleType
-    {
-        Center,
-        CenterCrop,
-        CenterInside,
-        FitCenter,
-        FitXy,
-    }
-
     public class ImageView : View, IInflatable
     {
         public ImageView(Context context) : base(context) { }
@@ -466,15 +303,7 @@ namespace Android.Widget
 
         public void SetImageBitmap(Android.Graphics.Bitmap bitmap) => ImageName = bitmap != null ? "bitmap" : null;
 
-        public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) => ImageName = drawable != null ? "drawable" : null;
-
         public void SetColorFilter(Android.Graphics.Color color) { }
-
-        public void SetColorFilter(Android.Graphics.Color color, Android.Graphics.PorterDuff.Mode mode) { }
-
-        public void ClearColorFilter() { }
-
-        public void SetScaleType(ScaleType scaleType) { }
 
         public virtual void SetAttribute(string name, string value)
         {
@@ -488,33 +317,6 @@ namespace Android.Widget
     public class ImageButton : ImageView
     {
         public ImageButton(Context context) : base(context) { Clickable = true; }
-    }
-
-    public class ProgressBar : View
-    {
-        public ProgressBar(Context context) : base(context) { }
-        public bool Indeterminate { get; set; } = true;
-        public int Progress { get; set; }
-        public int Max { get; set; } = 100;
-    }
-
-    public enum ToastLength
-    {
-        Short = 0,
-        Long = 1,
-    }
-
-    public class Toast : Java.Lang.Object
-    {
-        readonly string _text;
-
-        Toast(string text) { _text = text; }
-
-        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
-
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.GetString(resId));
-
-        public void Show() => Device.Messages.Add("TOAST " + _text);
     }
 
     #endregion Text and buttons
@@ -538,21 +340,11 @@ namespace Android.Widget
 
     public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
     {
-        internal event Action Changed;
-
         public abstract int Count { get; }
         public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
-        public virtual bool HasStableIds => false;
-        public virtual bool IsEnabled(int position) => true;
-        public virtual bool AreAllItemsEnabled() => true;
-        public virtual int ViewTypeCount => 1;
-        public virtual int GetItemViewType(int position) => 0;
-        public virtual bool IsEmpty => Count == 0;
-        public virtual void NotifyDataSetChanged() => Changed?.Invoke();
-        public virtual void NotifyDataSetInvalidated() => Changed?.Invoke();
     }
 
     public abstract class BaseAdapter<T> : BaseAdapter
@@ -570,11 +362,7 @@ namespace Android.Widget
         readonly List<T> _items;
         int _dropDownResource;
 
-        public ArrayAdapter(Context context, int resource) : this(context, resource, 0, new List<T>()) { }
-
         public ArrayAdapter(Context context, int resource, IList<T> objects) : this(context, resource, 0, objects) { }
-
-        public ArrayAdapter(Context context, int resource, T[] objects) : this(context, resource, 0, objects) { }
 
         public ArrayAdapter(Context context, int resource, int textViewResourceId, IList<T> objects)
         {
@@ -585,23 +373,11 @@ namespace Android.Widget
             _items = objects.ToList();
         }
 
-        public Context Context => _context;
-
         public override int Count => _items.Count;
 
         public override T this[int position] => _items[position];
 
-        public new T GetItem(int position) => _items[position];
-
         public override long GetItemId(int position) => position;
-
-        public int GetPosition(T item) => _items.IndexOf(item);
-
-        public void Add(T item) { _items.Add(item); NotifyDataSetChanged(); }
-
-        public void AddAll(ICollection<T> items) { _items.AddRange(items); NotifyDataSetChanged(); }
-
-        public void Clear() { _items.Clear(); NotifyDataSetChanged(); }
 
         public void SetDropDownViewResource(int resource) => _dropDownResource = resource;
 
@@ -639,8 +415,6 @@ namespace Android.Widget
 
     public abstract class BaseExpandableListAdapter : Java.Lang.Object, IExpandableListAdapter
     {
-        internal event Action Changed;
-
         public abstract int GroupCount { get; }
         public abstract int GetChildrenCount(int groupPosition);
         public abstract Java.Lang.Object GetGroup(int groupPosition);
@@ -653,15 +427,6 @@ namespace Android.Widget
         public abstract bool IsChildSelectable(int groupPosition, int childPosition);
         public virtual void OnGroupExpanded(int groupPosition) { }
         public virtual void OnGroupCollapsed(int groupPosition) { }
-        public virtual bool AreAllItemsEnabled() => true;
-        public virtual bool IsEmpty => GroupCount == 0;
-        public virtual int ChildTypeCount => 1;
-        public virtual int GroupTypeCount => 1;
-        public virtual void NotifyDataSetChanged() => Changed?.Invoke();
-        public virtual void NotifyDataSetInvalidated() => Changed?.Invoke();
-
-        internal void Watch(Action onChange) => Changed += onChange;
-        internal void Unwatch(Action onChange) => Changed -= onChange;
     }
 
     #endregion Adapters
@@ -707,36 +472,10 @@ namespace Android.Widget
             }
         }
 
-        public class ItemClickEventArgs : EventArgs
+        public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
-            public AdapterView Parent { get; }
-            public View View { get; }
+            public ItemSelectedEventArgs(int position) { Position = position; }
             public int Position { get; }
-            public long Id { get; }
-        }
-
-        public class ItemLongClickEventArgs : ItemClickEventArgs
-        {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) : base(parent, view, position, id) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
-
-        public class ItemSelectedEventArgs : ItemClickEventArgs
-        {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) : base(parent, view, position, id) { }
-        }
-
-        public class NothingSelectedEventArgs : EventArgs
-        {
-            public NothingSelectedEventArgs(AdapterView parent) { Parent = parent; }
-            public AdapterView Parent { get; }
         }
     }
 
@@ -751,32 +490,10 @@ namespace Android.Widget
             get => _adapter;
             set
             {
-                if (_adapter is BaseAdapter old)
-                    old.Changed -= RequestLayout;
                 _adapter = value;
-                if (_adapter is BaseAdapter adapter)
-                    adapter.Changed += RequestLayout;
                 RequestLayout();
             }
         }
-
-        public int DividerHeight { get; set; }
-
-        public Android.Graphics.Drawables.Drawable Divider { get; set; }
-
-        public bool NestedScrollingEnabled { get; set; }
-
-        public ChoiceMode ChoiceMode { get; set; }
-
-        public event EventHandler<ItemClickEventArgs> ItemClick;
-
-        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
-
-        public void SetSelection(int position) { }
-
-        public void SmoothScrollToPosition(int position) { }
-
-        public void AddHeaderView(View view) { }
 
         internal override void Layout()
         {
@@ -787,23 +504,14 @@ namespace Android.Widget
             SetRows(rows);
         }
 
-        /// <summary>A tap on a row: the list's item click listener runs.</summary>
+        /// <summary>A tap on a row: the row's click listeners run.</summary>
         internal virtual void ClickRow(string key)
         {
-            int position = int.Parse(key);
             var row = Rows.FirstOrDefault(r => r.Key == key).Value;
             if (row == null)
                 throw new InvalidOperationException("no row " + key + " in " + IdName);
-            if (!row.PerformClick())
-                ItemClick?.Invoke(this, new ItemClickEventArgs(this, row, position, _adapter.GetItemId(position)));
+            row.PerformClick();
         }
-    }
-
-    public enum ChoiceMode
-    {
-        None = 0,
-        Single = 1,
-        Multiple = 2,
     }
 
     public class ExpandableListView : ListView
@@ -813,23 +521,12 @@ namespace Android.Widget
 
         public ExpandableListView(Context context) : base(context) { }
 
-        public IExpandableListAdapter ExpandableListAdapter => _expandableAdapter;
-
         public void SetAdapter(IExpandableListAdapter adapter)
         {
-            if (_expandableAdapter is BaseExpandableListAdapter old)
-                old.Unwatch(RequestLayout);
             _expandableAdapter = adapter;
             _expanded.Clear();
-            if (adapter is BaseExpandableListAdapter watched)
-                watched.Watch(RequestLayout);
             RequestLayout();
         }
-
-        public event EventHandler<GroupClickEventArgs> GroupClick;
-        public event EventHandler<ChildClickEventArgs> ChildClick;
-        public event EventHandler<GroupExpandEventArgs> GroupExpand;
-        public event EventHandler<GroupCollapseEventArgs> GroupCollapse;
 
         public bool ExpandGroup(int groupPosition) => ExpandGroup(groupPosition, false);
 
@@ -838,7 +535,6 @@ namespace Android.Widget
             if (!_expanded.Add(groupPosition))
                 return false;
             _expandableAdapter?.OnGroupExpanded(groupPosition);
-            GroupExpand?.Invoke(this, new GroupExpandEventArgs(groupPosition));
             RequestLayout();
             return true;
         }
@@ -848,16 +544,11 @@ namespace Android.Widget
             if (!_expanded.Remove(groupPosition))
                 return false;
             _expandableAdapter?.OnGroupCollapsed(groupPosition);
-            GroupCollapse?.Invoke(this, new GroupCollapseEventArgs(groupPosition));
             RequestLayout();
             return true;
         }
 
         public bool IsGroupExpanded(int groupPosition) => _expanded.Contains(groupPosition);
-
-        public void SetGroupIndicator(Android.Graphics.Drawables.Drawable groupIndicator) { }
-
-        public void SetChildDivider(Android.Graphics.Drawables.Drawable childDivider) { }
 
         internal override void Layout()
         {
@@ -879,7 +570,7 @@ namespace Android.Widget
             SetRows(rows);
         }
 
-        /// <summary>A tap on a group row toggles it unless a group click handler takes it; a child row raises ChildClick.</summary>
+        /// <summary>A tap on a group row toggles it; on a child row only the row's own click listeners run.</summary>
         internal override void ClickRow(string key)
         {
             var row = Rows.FirstOrDefault(r => r.Key == key).Value;
@@ -888,70 +579,14 @@ namespace Android.Widget
             if (row.PerformClick())
                 return;
             var parts = key.Split('.');
-            int g = int.Parse(parts[0]);
             if (parts.Length == 1)
             {
-                var args = new GroupClickEventArgs(this, row, g, _expandableAdapter.GetGroupId(g));
-                if (GroupClick != null)
-                {
-                    GroupClick(this, args);
-                    if (args.Handled)
-                        return;
-                }
+                int g = int.Parse(parts[0]);
                 if (IsGroupExpanded(g))
                     CollapseGroup(g);
                 else
                     ExpandGroup(g);
-                return;
             }
-            int c = int.Parse(parts[1]);
-            ChildClick?.Invoke(this, new ChildClickEventArgs(this, row, g, c, _expandableAdapter.GetChildId(g, c)));
-        }
-
-        public class GroupClickEventArgs : EventArgs
-        {
-            public GroupClickEventArgs(ExpandableListView parent, View clickedView, int groupPosition, long id)
-            {
-                Parent = parent;
-                ClickedView = clickedView;
-                GroupPosition = groupPosition;
-                Id = id;
-            }
-            public ExpandableListView Parent { get; }
-            public View ClickedView { get; }
-            public int GroupPosition { get; }
-            public long Id { get; }
-            public bool Handled { get; set; } = true;
-        }
-
-        public class ChildClickEventArgs : EventArgs
-        {
-            public ChildClickEventArgs(ExpandableListView parent, View clickedView, int groupPosition, int childPosition, long id)
-            {
-                Parent = parent;
-                ClickedView = clickedView;
-                GroupPosition = groupPosition;
-                ChildPosition = childPosition;
-                Id = id;
-            }
-            public ExpandableListView Parent { get; }
-            public View ClickedView { get; }
-            public int GroupPosition { get; }
-            public int ChildPosition { get; }
-            public long Id { get; }
-            public bool Handled { get; set; } = true;
-        }
-
-        public class GroupExpandEventArgs : EventArgs
-        {
-            public GroupExpandEventArgs(int groupPosition) { GroupPosition = groupPosition; }
-            public int GroupPosition { get; }
-        }
-
-        public class GroupCollapseEventArgs : EventArgs
-        {
-            public GroupCollapseEventArgs(int groupPosition) { GroupPosition = groupPosition; }
-            public int GroupPosition { get; }
         }
     }
 
@@ -967,11 +602,7 @@ namespace Android.Widget
             get => _adapter;
             set
             {
-                if (_adapter is BaseAdapter old)
-                    old.Changed -= RequestLayout;
                 _adapter = value;
-                if (_adapter is BaseAdapter adapter)
-                    adapter.Changed += RequestLayout;
                 SelectedItemPosition = _adapter != null && _adapter.Count > 0 ? 0 : -1;
                 _reported = -1;
                 RequestLayout();
@@ -980,15 +611,7 @@ namespace Android.Widget
 
         public int SelectedItemPosition { get; private set; } = -1;
 
-        public Java.Lang.Object SelectedItem => SelectedItemPosition >= 0 && _adapter != null ? _adapter.GetItem(SelectedItemPosition) : null;
-
-        public long SelectedItemId => SelectedItemPosition >= 0 && _adapter != null ? _adapter.GetItemId(SelectedItemPosition) : long.MinValue;
-
-        public int Count => _adapter?.Count ?? 0;
-
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 
         public void SetSelection(int position) => SetSelection(position, false);
 
@@ -1011,9 +634,7 @@ namespace Android.Widget
             {
                 _reported = SelectedItemPosition;
                 if (SelectedItemPosition >= 0)
-                    ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, rows.Count > 0 ? rows[0].Value : null, SelectedItemPosition, SelectedItemId));
-                else
-                    NothingSelected?.Invoke(this, new NothingSelectedEventArgs(this));
+                    ItemSelected?.Invoke(this, new ItemSelectedEventArgs(SelectedItemPosition));
             }
         }
 

@@ -10,7 +10,6 @@ using Android.Support.V4.View;
 using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Widget;
-using Toolbar = Android.Support.V7.Widget.Toolbar;
 
 namespace Host
 {
@@ -143,7 +142,7 @@ namespace Host
                 return "#" + touched.IdName + " is not clickable: nothing happens";
             if (!view.Enabled)
                 return "#" + view.IdName + " is disabled: nothing happens";
-            view.RaiseFocusChange(true);
+            view.RaiseFocusChange();
             if (!view.Clickable && view.ParentGroup is ListView list)
                 list.ClickRow(list.Rows.First(r => r.Value == view).Key);
             else
@@ -163,7 +162,7 @@ namespace Host
                 return "#" + spec + " is a " + view.GetType().Name + ", not an EditText";
             if (!edit.Enabled)
                 return "#" + spec + " is disabled";
-            edit.RaiseFocusChange(true);
+            edit.RaiseFocusChange();
             edit.Text = text;
             return null;
         }
@@ -237,15 +236,6 @@ namespace Host
                     return "menu item " + idName + " is disabled";
                 activity.SelectOptionsItem(item);
                 return null;
-            }
-            foreach (var (view, _) in FindAll<Toolbar>())
-            {
-                var toolbarItem = ((Android.Views.Menu)view.Menu).Items.FirstOrDefault(i => i.IsVisible && (i.IdName == idName || i.Title == idName));
-                if (toolbarItem != null)
-                {
-                    view.ClickMenuItem(toolbarItem);
-                    return null;
-                }
             }
             return "no menu item " + idName;
         }

@@ -41,7 +41,6 @@ namespace Host
   quit                    stop";
 
         static readonly object _startLock = new object();
-        static bool _threadSet;
 
         Phone() { }
 
@@ -66,7 +65,6 @@ namespace Host
             lock (_startLock)
             {
                 MainThread.Start();
-                _threadSet = true;
             }
             MainThread.Invoke(() =>
             {
@@ -125,9 +123,6 @@ namespace Host
             Crashes.AddRange(MainThread.TakeCrashes());
             return idle;
         }
-
-        /// <summary>The current activity (for tests that look deeper than the text).</summary>
-        public Activity CurrentActivity => MainThread.Invoke(() => Device.TopActivity);
 
         /// <summary>The screen as text: the activity's visible views, dialogs, menu, bars and notifications.</summary>
         public string Screen() => MainThread.Invoke(() => ScreenPrinter.Print(this));

@@ -6,7 +6,6 @@ namespace Plugin.DeviceInfo.Abstractions
 {
     public enum Platform
     {
-        Unknown,
         Android,
         iOS,
     }

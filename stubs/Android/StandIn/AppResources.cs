@@ -3,7 +3,6 @@
 // <app assembly folder>/Resources (layout, values/strings.xml, values/colors.xml, menu).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,9 +24,6 @@ namespace Android.StandIn
         public static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
 
         public static Assembly AppAssembly => _assembly;
-
-        /// <summary>The folder that holds layout/, values/, menu/ ... of the app.</summary>
-        public static string Root => _root;
 
         /// <summary>Points the resources at the app assembly: its Resource class and its Resources folder.</summary>
         public static void Load(Assembly appAssembly)
@@ -113,8 +109,6 @@ namespace Android.StandIn
             }
             return id;
         }
-
-        public static bool TryGetId(string kind, string name, out int id) => _byName.TryGetValue((kind, name), out id);
 
         public static XDocument LoadXml(string folder, int id, string kind)
         {
@@ -213,11 +207,6 @@ namespace Android.StandIn
         public static string Attr(XElement e, string name)
         {
             return (string)e.Attribute(AndroidNs + name);
-        }
-
-        public static float ParseFloat(string text)
-        {
-            return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : 0f;
         }
     }
 }

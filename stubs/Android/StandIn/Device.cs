@@ -28,9 +28,7 @@ namespace Android.StandIn
         /// <summary>Status bar notifications by id, in the order they were posted.</summary>
         public static readonly List<KeyValuePair<int, Notification>> Notifications = new List<KeyValuePair<int, Notification>>();
 
-        public static readonly Dictionary<string, NotificationChannel> Channels = new Dictionary<string, NotificationChannel>();
-
-        /// <summary>Snackbars and toasts shown since the host last cleared them, and outside intents sent.</summary>
+        /// <summary>Outside intents sent since the host last cleared them.</summary>
         public static readonly List<string> Messages = new List<string>();
 
         public static readonly List<Android.Support.Design.Widget.Snackbar> Snackbars = new List<Android.Support.Design.Widget.Snackbar>();
@@ -98,15 +96,6 @@ namespace Android.StandIn
                 int index = Activities.FindLastIndex(a => a.GetType() == intent.ComponentType);
                 if (index >= 0)
                 {
-                    if (intent.Flags.HasFlag(ActivityFlags.SingleTop))
-                    {
-                        foreach (var a in Activities.Skip(index + 1).ToList())
-                            Remove(a);
-                        var kept = Activities[index];
-                        kept.PerformNewIntent(intent);
-                        Resume(kept);
-                        return;
-                    }
                     foreach (var a in Activities.Skip(index).ToList())
                         Remove(a);
                     previous = TopActivity;
@@ -116,7 +105,6 @@ namespace Android.StandIn
                 previous.PerformPause();
 
             var activity = (Activity)Activator.CreateInstance(intent.ComponentType, true);
-            activity.Intent = intent;
             activity.Caller = caller;
             activity.RequestCode = requestCode;
             Activities.Add(activity);
@@ -194,7 +182,7 @@ namespace Android.StandIn
                 if (wasTop && below != null)
                 {
                     if (activity.Caller == below && activity.RequestCode >= 0)
-                        below.PerformActivityResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
+                        below.PerformActivityResult(activity.RequestCode, activity.ResultCode, null);
                     Resume(below);
                 }
                 if (activity.State == ActivityState.Paused || activity.State == ActivityState.Started || activity.State == ActivityState.Created)
@@ -255,12 +243,6 @@ namespace Android.StandIn
                 Notifications.RemoveAll(n => n.Key == id);
         }
 
-        public static void CancelAllNotifications()
-        {
-            lock (_lock)
-                Notifications.Clear();
-        }
-
         /// <summary>A tap on the notification: sends its content intent and clears it when auto-cancel.</summary>
         public static void TapNotification(int id)
         {
@@ -276,7 +258,7 @@ namespace Android.StandIn
 
         #endregion Notifications
 
-        /// <summary>Forgets all state of a previous run (activities, dialogs, notifications, messages, MvvmLight's current activity and navigation parameters).</summary>
+        /// <summary>Forgets all state of a previous run (activities, dialogs, notifications, messages).</summary>
         public static void Reset()
         {
             foreach (var a in Activities.ToList())
@@ -290,9 +272,6 @@ namespace Android.StandIn
             Messages.Clear();
             Snackbars.Clear();
             Application = null;
-            GalaSoft.MvvmLight.Views.ActivityBase.CurrentActivity = null;
-            lock (GalaSoft.MvvmLight.Views.NavigationService._parameters)
-                GalaSoft.MvvmLight.Views.NavigationService._parameters.Clear();
         }
     }
 }

@@ -13,7 +13,6 @@ namespace Android.StandIn
     {
         static readonly object _lock = new object();
         static readonly Queue<(SendOrPostCallback, object)> _queue = new Queue<(SendOrPostCallback, object)>();
-        static readonly List<(DateTime, SendOrPostCallback, object)> _delayed = new List<(DateTime, SendOrPostCallback, object)>();
         static Thread _thread;
         static int _busy;
         static int _operations;
@@ -45,8 +44,6 @@ namespace Android.StandIn
         }
 
         public static bool IsCurrent => Thread.CurrentThread == _thread;
-
-        public static bool IsStarted => _thread != null;
 
         /// <summary>Starts the UI thread once per process; also counts HTTP calls in flight for WaitIdle.</summary>
         public static void Start()
@@ -80,11 +77,9 @@ namespace Android.StandIn
                 {
                     while (true)
                     {
-                        MoveDueDelayed();
                         if (_queue.Count > 0)
                             break;
-                        var wait = NextDelayedWait();
-                        Monitor.Wait(_lock, wait);
+                        Monitor.Wait(_lock, 1000);
                     }
                     item = _queue.Dequeue();
                     _busy++;
@@ -108,30 +103,6 @@ namespace Android.StandIn
                     }
                 }
             }
-        }
-
-        static void MoveDueDelayed()
-        {
-            var now = DateTime.UtcNow;
-            for (int i = 0; i < _delayed.Count; i++)
-            {
-                if (_delayed[i].Item1 <= now)
-                {
-                    _queue.Enqueue((_delayed[i].Item2, _delayed[i].Item3));
-                    _delayed.RemoveAt(i);
-                    i--;
-                }
-            }
-        }
-
-        static int NextDelayedWait()
-        {
-            if (_delayed.Count == 0)
-                return 1000;
-            var ms = (int)(_delayed[0].Item1 - DateTime.UtcNow).TotalMilliseconds;
-            foreach (var d in _delayed)
-                ms = Math.Min(ms, (int)(d.Item1 - DateTime.UtcNow).TotalMilliseconds);
-            return Math.Max(1, ms);
         }
 
         public override void Post(SendOrPostCallback d, object state)
@@ -181,16 +152,6 @@ namespace Android.StandIn
         /// <summary>Runs the action on the UI thread later, in order (Handler.post).</summary>
         public static void Post(Action action) => Context.Post(_ => action(), null);
 
-        /// <summary>Runs the action on the UI thread after the delay (Handler.postDelayed).</summary>
-        public static void PostDelayed(Action action, long delayMillis)
-        {
-            lock (_lock)
-            {
-                _delayed.Add((DateTime.UtcNow.AddMilliseconds(delayMillis), _ => action(), null));
-                Monitor.PulseAll(_lock);
-            }
-        }
-
         /// <summary>Runs the action at once when on the UI thread, else posts it (Activity.runOnUiThread).</summary>
         public static void Run(Action action)
         {
@@ -235,8 +196,7 @@ namespace Android.StandIn
                 while (true)
                 {
                     var now = DateTime.UtcNow;
-                    bool busy = _queue.Count > 0 || _busy > 0 || _operations > 0 || _httpCalls > 0 || _workers > 0
-                        || _delayed.Exists(d => d.Item1 <= now.AddMilliseconds(quietMillis));
+                    bool busy = _queue.Count > 0 || _busy > 0 || _operations > 0 || _httpCalls > 0 || _workers > 0;
                     if (!busy && (now - _lastActivity).TotalMilliseconds >= quietMillis)
                         return true;
                     if (now >= end)
@@ -246,13 +206,12 @@ namespace Android.StandIn
             }
         }
 
-        /// <summary>Drops all queued and delayed callbacks (a fresh start of the app).</summary>
+        /// <summary>Drops all queued callbacks (a fresh start of the app).</summary>
         public static void Clear()
         {
             lock (_lock)
             {
                 _queue.Clear();
-                _delayed.Clear();
                 Crashes.Clear();
                 _operations = 0;
             }
