@@ -29,8 +29,8 @@ namespace RendaVan.Droid.Helpers
             Random generator = new Random();
             int generatedNumber = generator.Next(1000000);
             Intent intent = new Intent(this, typeof(RendaVan.Droid.Activities.HomeActivity));
-            // ClearTop reuses an existing HomeActivity instead of stacking another copy on the
-            // back stack.
+            // ClearTop closes an existing HomeActivity and the screens above it, so a new one
+            // takes its place instead of stacking another copy on the back stack.
             intent.AddFlags(ActivityFlags.ClearTop);
             PendingIntent pendingIntent = PendingIntent.GetActivity(this, generatedNumber, intent, PendingIntentFlags.OneShot);
 
