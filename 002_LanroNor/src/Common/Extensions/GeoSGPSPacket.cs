@@ -134,7 +134,7 @@ namespace LanroNor.Common.Extensions
         /// </summary>
         public static string FormatTime(this string time)
         {
-            var seconds = time.Contains(".") ? time.Substring(0, time.IndexOf(".")) : time;
+            var seconds = time.Split('.')[0];
             return (Enumerable.Range(0, seconds.Length / 2).Select(i => time.Substring(i * 2, 2))).Aggregate((a, b) => a + ":" + b) + time.Substring(seconds.Length);
         }
     }
