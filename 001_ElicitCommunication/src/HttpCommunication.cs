@@ -40,11 +40,17 @@ namespace Elicit.Communication
         public async Task<HttpResponse<bool>> DeleteAsync(int id, Dictionary<string, string> headers, string endpoint)
         {
             AddHeaders(headers);
-            // The id is joined with a slash, so an endpoint of "items" and id 5 give "items/5".
-            var response = await this._client.DeleteAsync(string.Format("{0}/{1}", endpoint, id));
-            // Headers are removed only after the await returns; if the request throws, they stay
-            // on the client for later calls.
-            RemoveHeaders(headers);
+            System.Net.Http.HttpResponseMessage response;
+            try
+            {
+                // The id is joined with a slash, so an endpoint of "items" and id 5 give "items/5".
+                response = await this._client.DeleteAsync(string.Format("{0}/{1}", endpoint, id));
+            }
+            finally
+            {
+                // Headers are removed once the request ends, whether it returned or threw.
+                RemoveHeaders(headers);
+            }
             return new HttpResponse<bool>
             {
                 Status = response.StatusCode,
