@@ -56,10 +56,11 @@ namespace LanroNor.Common.DTO
         public string UserLink => "http://www.vendor.example";
 
         /// <summary>
-        /// Backslashes are escaped before quotes so the quote escapes stay intact; a null FirstName
+        /// Backslashes are escaped before quotes so the quote escapes stay intact, and a percent sign
+        /// is written as %25, since the link is URL-decoded before it runs; a null FirstName
         /// gives an empty name.
         /// </summary>
-        public string FirstNameLink => "javascript:alert('Hi my name is " + FirstName?.Replace("\\", "\\\\").Replace("'", "\\'") + "');";
+        public string FirstNameLink => "javascript:alert('Hi my name is " + FirstName?.Replace("\\", "\\\\").Replace("'", "\\'").Replace("%", "%25") + "');";
 
         public List<int> RoleIds { get; set; }
     }
