@@ -126,9 +126,10 @@ namespace LanroNor.Common.DTO
         public string UserLink => "http://www.vendor.example";
 
         /// <summary>
-        /// Backslashes are escaped before single quotes so the inserted escapes are not doubled.
+        /// Backslashes are escaped before single quotes so the inserted escapes are not doubled, and a
+        /// percent sign is written as %25, since the link is URL-decoded before it runs.
         /// </summary>
-        public string FirstNameLink => "javascript:alert('Hi my name is " + FirstName?.Replace("\\", "\\\\").Replace("'", "\\'") + "');";
+        public string FirstNameLink => "javascript:alert('Hi my name is " + FirstName?.Replace("\\", "\\\\").Replace("'", "\\'").Replace("%", "%25") + "');";
 
         public List<string> DepartmentNames { get; set; }
 
