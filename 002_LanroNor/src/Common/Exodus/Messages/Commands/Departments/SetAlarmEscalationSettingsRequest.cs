@@ -5,7 +5,7 @@ namespace LanroNor.Common.Exodus.Messages.Commands.Departments
 {
     public class SetAlarmEscalationSettingsRequest : Request<OkResponse>
     {
-        public int DepartmentId { get; }
+        public int DepartmentId { get; set; }
         /// <summary>
         /// A set, so a stage listed twice is stored once.
         /// </summary>
