@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -24,6 +25,7 @@ namespace RendaVan.Droid.Activities.Login
         private bool _successfulLogin;
         private string _errorMessageText;
         private ProgressDialog _progressDialog;
+        private readonly List<Binding> _bindings = new List<Binding>();
 
         #endregion Bindable Properties
 
@@ -203,19 +205,19 @@ namespace RendaVan.Droid.Activities.Login
 
         private void SetupBindings()
         {
-            this.SetBinding(() => ResetPasswordViewModel.IsLoading, () => IsLoading, BindingMode.TwoWay);
-            this.SetBinding(() => ResetPasswordViewModel.GeneralErrorMessage, () => GeneralErrorMessage, BindingMode.TwoWay);
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.IsLoading, () => IsLoading, BindingMode.TwoWay));
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.GeneralErrorMessage, () => GeneralErrorMessage, BindingMode.TwoWay));
             // Two-way binding means the Success setter runs whenever the view model's value
             // changes, including the reset in OnCreate and OnResume.
-            this.SetBinding(() => ResetPasswordViewModel.Success, () => Success, BindingMode.TwoWay);
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.Success, () => Success, BindingMode.TwoWay));
             // SuccessText and ResetPasswordSubtitleLabel both target the subtitle, so whichever
             // changed last decides the text shown.
-            this.SetBinding(() => ResetPasswordViewModel.SuccessText, () => ResetPasswordSubtitleLabel.Text, BindingMode.TwoWay);
-            this.SetBinding(() => ResetPasswordViewModel.ResetPasswordSubtitleLabel, () => ResetPasswordSubtitleLabel.Text, BindingMode.TwoWay);
-            this.SetBinding(() => ResetPasswordViewModel.ResetPasswordTitleLabel, () => ResetPasswordTitleLabel.Text, BindingMode.TwoWay);
-            this.SetBinding(() => ResetPasswordViewModel.EmailInputLabel, () => EmailTextLayout.Hint, BindingMode.TwoWay);
-            this.SetBinding(() => ResetPasswordViewModel.BackButtonLabel, () => BackButtonLabel.Text, BindingMode.TwoWay);
-            this.SetBinding(() => ResetPasswordViewModel.ResetButtonLabel, () => ResetPasswordButton.Text, BindingMode.TwoWay);
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.SuccessText, () => ResetPasswordSubtitleLabel.Text, BindingMode.TwoWay));
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.ResetPasswordSubtitleLabel, () => ResetPasswordSubtitleLabel.Text, BindingMode.TwoWay));
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.ResetPasswordTitleLabel, () => ResetPasswordTitleLabel.Text, BindingMode.TwoWay));
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.EmailInputLabel, () => EmailTextLayout.Hint, BindingMode.TwoWay));
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.BackButtonLabel, () => BackButtonLabel.Text, BindingMode.TwoWay));
+            _bindings.Add(this.SetBinding(() => ResetPasswordViewModel.ResetButtonLabel, () => ResetPasswordButton.Text, BindingMode.TwoWay));
         }
 
         #endregion Bindings
