@@ -184,12 +184,15 @@ namespace RendaVan.Droid.DialogFragments
 
         /// <summary>
         /// Contact accepted and consenting both start as yes, which matches a report where nothing
-        /// is changed. The health condition is not reset here, so it keeps its last value until a
-        /// condition button is clicked or Save_Click overwrites it.
+        /// is changed. The health condition starts as calm, with its button checked to match, until
+        /// a condition button is clicked or Save_Click overwrites it.
         /// </summary>
         private void ResetValuesToDefault()
         {
             CarrierProfileViewModel.IsContactAccepted = true;
+
+            CarrierProfileViewModel.HealthCondition = CarrierHealthCondition.Calm;
+            ConditionCalm.Checked = true;
 
             CarrierProfileViewModel.IsConsenting = true;
 
