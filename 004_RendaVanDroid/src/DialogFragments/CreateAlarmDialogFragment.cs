@@ -223,7 +223,6 @@ namespace RendaVan.Droid.DialogFragments
         private void Abort_Click(object sender, EventArgs e)
         {
             this.DismissAllowingStateLoss();
-            this.Dispose();
         }
 
         public override void OnActivityCreated(Bundle savedInstanceState)
