@@ -203,7 +203,6 @@ namespace RendaVan.Droid.DialogFragments
             // Dismissing with state loss allowed means a cancel after the activity has saved its
             // state does not throw.
             DismissAllowingStateLoss();
-            Dispose();
         }
 
         public override void OnActivityCreated(Bundle savedInstanceState)
