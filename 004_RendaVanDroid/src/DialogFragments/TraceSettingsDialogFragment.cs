@@ -20,7 +20,7 @@ namespace RendaVan.Droid.DialogFragments
     public class TraceSettingsDialogFragment : DialogFragment
     {
         private View _view;
-        private List<Binding> _bindings;
+        private List<Binding> _bindings = new List<Binding>();
 
         private CarrierProfileViewModel CarrierProfileViewModel;
         private CarrierProfileMapFragment CarrierProfileMapFragment;
@@ -30,6 +30,10 @@ namespace RendaVan.Droid.DialogFragments
         private Button SaveBtn, CancelBtn;
         private TextView SettingsTitle;
         private LinearLayout AlarmView;
+
+        public TraceSettingsDialogFragment()
+        {
+        }
 
         public TraceSettingsDialogFragment(CarrierProfileViewModel carrierProfileViewModel, CarrierProfileMapFragment mapfragment, HomeActivity homeActivity)
         {
@@ -53,6 +57,11 @@ namespace RendaVan.Droid.DialogFragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
+            if (CarrierProfileViewModel == null)
+            {
+                DismissAllowingStateLoss();
+                return null;
+            }
             _view = inflater.Inflate(Resource.Layout.trace_settings_dialog, container, false);
             SetupVIew();
             _bindings = new List<Binding>();
