@@ -27,6 +27,13 @@ namespace Android.OS
 
     public class Bundle : Java.Lang.Object
     {
+        readonly Dictionary<string, int> _ints = new Dictionary<string, int>();
+
+        public void PutInt(string key, int value) => _ints[key] = value;
+
+        public int GetInt(string key) => _ints.TryGetValue(key, out var value) ? value : 0;
+
+        public bool ContainsKey(string key) => _ints.ContainsKey(key);
     }
 
     public enum BuildVersionCodes

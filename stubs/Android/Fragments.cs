@@ -107,6 +107,8 @@ namespace Android.Support.V4.App
 
         public string Tag { get; internal set; }
 
+        public Android.OS.Bundle Arguments { get; set; }
+
         public bool IsAdded { get; internal set; }
 
         public bool IsDetached { get; internal set; }

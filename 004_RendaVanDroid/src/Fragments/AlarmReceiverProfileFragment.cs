@@ -36,12 +36,15 @@ namespace RendaVan.Droid.Fragments
             : App.Init(Startup.Initialize()).AlarmReceiverDetails;
 
         /// <summary>
-        /// The id is held only in a field, so a fragment recreated through the empty constructor
-        /// loads with id 0.
+        /// The id is also kept in the arguments, so a fragment recreated through the empty
+        /// constructor loads the same profile.
         /// </summary>
         public AlarmReceiverProfileFragment(int profileId)
         {
             this._profileId = profileId;
+            var args = new Bundle();
+            args.PutInt("profileId", profileId);
+            Arguments = args;
         }
 
         public AlarmReceiverProfileFragment() { }
@@ -53,6 +56,8 @@ namespace RendaVan.Droid.Fragments
         public override async void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (Arguments != null && Arguments.ContainsKey("profileId"))
+                _profileId = Arguments.GetInt("profileId");
             HomeActivity = Activity as RendaVan.Droid.Activities.HomeActivity;
             _bindings = new List<Binding>();
             await InitializeViewModel();
