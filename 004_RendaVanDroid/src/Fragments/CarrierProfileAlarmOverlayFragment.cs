@@ -42,6 +42,7 @@ namespace RendaVan.Droid.Fragments
         private ForwardAlarmDialogFragment _forwardAlarmDialogFragment;
         private EndAlarmDialogFragment _endAlarmDialog;
         private TraceSettingsDialogFragment _traceSettingsDialogFragment;
+        private bool _callAndLocationShowsPhone;
 
         public CarrierProfileViewModel CarrierProfileViewModel;
         public CarrierProfileMapFragment carrierProfileMapFragment;
@@ -508,10 +509,9 @@ namespace RendaVan.Droid.Fragments
         {
             FragmentTransaction transaction = FragmentManager.BeginTransaction();
 
-            // Gets the map fragment through ParentFragment. If the overlay is not hosted as a
-            // child of that fragment, this is null. AlarmSettings_Click uses the instance passed
-            // to the constructor instead.
-            _endAlarmDialog = new EndAlarmDialogFragment(CarrierProfileViewModel, ParentFragment as CarrierProfileMapFragment);
+            // Uses the map fragment instance passed to the constructor, as AlarmSettings_Click
+            // does.
+            _endAlarmDialog = new EndAlarmDialogFragment(CarrierProfileViewModel, carrierProfileMapFragment);
             _endAlarmDialog.Show(transaction, FragmentDialogKeys.EndAlarmDialog);
         }
 
@@ -536,18 +536,18 @@ namespace RendaVan.Droid.Fragments
         {
             var transaction = FragmentManager.BeginTransaction();
 
-            _arrivedAtCarrierDialog = new ArrivedAtCarrierDialogFragment(CarrierProfileViewModel, ParentFragment as CarrierProfileMapFragment);
+            _arrivedAtCarrierDialog = new ArrivedAtCarrierDialogFragment(CarrierProfileViewModel, carrierProfileMapFragment);
             _arrivedAtCarrierDialog.Show(transaction, FragmentDialogKeys.ArrivedAtCarrierDialog);
         }
 
         /// <summary>
-        /// When force-locate is available the same button sends a locate request. Otherwise it
-        /// opens the dialer with the device number already filled in. ActionDial needs no call
-        /// permission because the user still has to press call.
+        /// The button does what its icon shows: with the force-locate icon it sends a locate
+        /// request, with the phone icon it opens the dialer with the device number already filled
+        /// in. ActionDial needs no call permission because the user still has to press call.
         /// </summary>
         private async void CallAndLocationCarrier_Click(object sender, EventArgs e)
         {
-            if (CarrierProfileViewModel.ShowForceLocateButton)
+            if (CarrierProfileViewModel.ShowForceLocateButton && !_callAndLocationShowsPhone)
             {
                 await CarrierProfileViewModel.SendForceLocate();
             }
@@ -656,6 +656,7 @@ namespace RendaVan.Droid.Fragments
                 callAndLocationCarrier.SetColorFilter(Android.Graphics.Color.Rgb(16, 155, 1));
                 callAndLocationCarrier.SetImageResource(phoneButtonDrawableInt);
                 callAndLocationCarrier.Visibility = ViewStates.Visible;
+                _callAndLocationShowsPhone = true;
                 return;
             }
             if (CarrierProfileViewModel.ShowForceLocateButton && callAndLocationCarrier.Visibility == ViewStates.Gone)
@@ -664,6 +665,7 @@ namespace RendaVan.Droid.Fragments
                 callAndLocationCarrier.SetColorFilter(Android.Graphics.Color.Black);
                 callAndLocationCarrier.SetImageResource(forceLocateDrawableInt);
                 callAndLocationCarrier.Visibility = ViewStates.Visible;
+                _callAndLocationShowsPhone = false;
                 return;
             }
             // The button is hidden only when neither option applies. Any other combination keeps
