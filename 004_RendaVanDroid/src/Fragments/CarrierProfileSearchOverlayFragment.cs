@@ -112,6 +112,11 @@ namespace RendaVan.Droid.Fragments
             // Clears the loading flag when the view goes away, so the two-way bindings don't leave
             // HomeActivity showing a loading overlay or the buttons disabled.
             CarrierProfileViewModel.ModalIsLoading = false;
+            foreach (var binding in _bindings)
+                binding.Detach();
+            _bindings.Clear();
+            Messenger.Default.Unregister<TraceMessage>(this);
+            Messenger.Default.Unregister<EndTraceMessage>(this);
             base.OnDestroyView();
         }
 
@@ -172,9 +177,9 @@ namespace RendaVan.Droid.Fragments
         private void SetupView()
         {
             Nsv = _view.FindViewById<NestedScrollView>(Resource.Id.searchNsv);
-            // Reuses the TabLayout already found by an earlier inflate, if any.
+            // Takes the TabLayout from the current view.
             // InitiateViewElements then overwrites _tabs with the current view's instance.
-            Tabs = _tabs ?? (_tabs = _view.FindViewById<Android.Support.Design.Widget.TabLayout>(Resource.Id.profileTabs));
+            Tabs = _tabs = _view.FindViewById<Android.Support.Design.Widget.TabLayout>(Resource.Id.profileTabs);
             ShowTabs = _view.FindViewById<ImageView>(Resource.Id.showTabs);
             HideTabs = _view.FindViewById<ImageView>(Resource.Id.hideTab);
             ForceLocate = _view.FindViewById<ImageView>(Resource.Id.forceLocate);
