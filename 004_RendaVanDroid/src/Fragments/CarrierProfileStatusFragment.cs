@@ -103,8 +103,8 @@ namespace RendaVan.Droid.Fragments
                 SetupView();
             }
 
-            // Bindings are added on every OnCreateView, including when the cached view is reused,
-            // so the list grows by 17 each time the view is rebuilt.
+            // Bindings are recreated on every OnCreateView, including when the cached view is
+            // reused; the previous ones are detached first.
             SetupBindings();
             // Runs after the bindings so the visibility state matches the view model's current
             // flags the moment the view is shown.
@@ -206,6 +206,11 @@ namespace RendaVan.Droid.Fragments
 
         private void SetupBindings()
         {
+            foreach (var binding in _bindings)
+            {
+                binding.Detach();
+            }
+            _bindings.Clear();
             // Loading, error and unauthorized state are pushed to the hosting HomeActivity, which
             // assumes the fragment is attached to a HomeActivity when bindings are created.
             _bindings.Add(this.SetBinding(() => CarrierProfileViewModel.ModalIsLoading, () => HomeActivity.ModalLoading,
