@@ -10,6 +10,7 @@ using GalaSoft.MvvmLight.Helpers;
 using RendaVan.Droid.Activities.Login;
 using RendaVan.Service.ViewModels;
 using System;
+using System.Collections.Generic;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
 
 namespace RendaVan.Droid.Fragments
@@ -36,6 +37,7 @@ namespace RendaVan.Droid.Fragments
 
         #region Variables
         public View view;
+        private readonly List<Binding> _bindings = new List<Binding>();
         #endregion
 
         #region Elements
@@ -164,8 +166,8 @@ namespace RendaVan.Droid.Fragments
         #region Bindings
 
         /// <summary>
-        /// The bindings are held only in local variables, so nothing here keeps them alive after
-        /// this method returns.
+        /// The bindings are kept in the _bindings field so they stay alive after this method
+        /// returns.
         /// </summary>
         private void SetupBindings()
         {
@@ -178,6 +180,9 @@ namespace RendaVan.Droid.Fragments
             Binding<string, string> Bindind_TwoFactorGoBack = this.SetBinding(() => LoginViewModel.TwoFactorGoBack, () => GoBack.Text, BindingMode.TwoWay);
             Binding<string, string> Bindind_DidNotGetCodeText = this.SetBinding(() => LoginViewModel.DidNotGetCodeText, () => DidNotGetCodeText.Text, BindingMode.TwoWay);
             Binding<string, string> Bindind_SendNewCodeText = this.SetBinding(() => LoginViewModel.SendNewCodeText, () => SendNewCode.Text, BindingMode.TwoWay);
+
+            _bindings.Clear();
+            _bindings.AddRange(new Binding[] { GeneralErrorMessageBinding, IsLoadingBinding, Binding_LoginButtonTxt, Binding_LoginCodePlaceholder, Bindind_TwoFactorDescription, Bindind_TwoFactorGoBack, Bindind_DidNotGetCodeText, Bindind_SendNewCodeText });
         }
         #endregion
     }
