@@ -107,6 +107,10 @@ namespace RendaVan.Droid.Fragments
             _departmentToLoad = department;
         }
 
+        public MyDepartmentStartFragment() : this(null)
+        {
+        }
+
         #endregion
 
         #region Lifecycle
@@ -230,7 +234,8 @@ namespace RendaVan.Droid.Fragments
                 }
 
                 // Load data
-                await MyDepartmentViewModel.Initialize(_departmentToLoad.Id);
+                if (_departmentToLoad != null)
+                    await MyDepartmentViewModel.Initialize(_departmentToLoad.Id);
 
                 // Initialize awaits network work, so the activity may be gone by now; touching
                 // views then would fail.
