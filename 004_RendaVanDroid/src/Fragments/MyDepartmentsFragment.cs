@@ -212,11 +212,13 @@ namespace RendaVan.Droid.Fragments
             {
                 //Request Campuses with no Search Text
                 await MyDepartmentsViewModel.SearchDepartments(null);
-                // The old adapter is disposed before a new one is made. If the search leaves
-                // Departments null, _adapter then points to a disposed object that is still set on
-                // the list.
+                // The old adapter is detached from the list and disposed before a new one is made.
                 if (_adapter != null)
+                {
+                    DepartmentListView.Adapter = null;
                     _adapter.Dispose();
+                    _adapter = null;
+                }
 
                 if (MyDepartmentsViewModel.Departments != null)
                 {
@@ -233,7 +235,11 @@ namespace RendaVan.Droid.Fragments
             {
                 await MyDepartmentsViewModel.SearchDepartments(e.Query);
                 if (_adapter != null)
+                {
+                    DepartmentListView.Adapter = null;
                     _adapter.Dispose();
+                    _adapter = null;
+                }
 
 
                 if (MyDepartmentsViewModel.Departments != null)
