@@ -434,10 +434,12 @@ namespace RendaVan.Service
 			};
 			var response = await PostAsync<LoginStep2DTO, MobileUser>("/api/account/multifactorLogin", request);
 
-			// Unlike LoginAsync, _user and _authHeaders are not replaced here, so later calls keep
-			// whatever headers were loaded earlier.
+			// As in LoginAsync, _user and _authHeaders are replaced before CheckUserPushToken, so
+			// the push-token update and later calls use the new headers.
 			if (response.Result != null)
 			{
+				_user = response.Result;
+				_authHeaders = BuildAuthHeaders(_user);
 				await CheckUserPushToken(response.Result);
 			}
 
