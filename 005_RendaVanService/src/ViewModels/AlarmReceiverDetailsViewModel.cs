@@ -43,6 +43,10 @@ namespace RendaVan.Service.ViewModels
             if (CrossConnectivity.Current.IsConnected)
             {
                 AlarmReceiver = await _service.GetAlarmReceiverDetailsAsync(profileId, user);
+                if (AlarmReceiver?.Error?.ErrorCode == UnauthorizedText)
+                {
+                    Unauthorized = true;
+                }
             }
             else if (AlarmReceiver?.Error?.ErrorCode == UnauthorizedText)
             {
