@@ -70,7 +70,7 @@ namespace RendaVan.Service.ViewModels
                 }
                 // The error message is decided by Result being null, not by Error, so a response
                 // carrying an error plus a result shows no message.
-                if (listResponse.Result == null)
+                if (listResponse?.Result == null)
                 {
                     GeneralErrorMessage = "Kunde inte hämta dina avdelningar just nu. Försök gärna igen senare!";
                 }
@@ -98,7 +98,7 @@ namespace RendaVan.Service.ViewModels
                 {
                     Unauthorized = true;
                 }
-                if (listResponse.Result == null)
+                if (listResponse?.Result == null)
                 {
                     GeneralErrorMessage = "Kunde inte hämta dina avdelningar just nu. Försök gärna igen senare!";
                 }
