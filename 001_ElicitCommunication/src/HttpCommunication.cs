@@ -84,7 +84,6 @@ namespace Elicit.Communication
                 // The query string is appended directly, so an endpoint of "items" with a=1
                 // becomes "items?a=1".
                 var response = await _client.GetAsync(string.Format("{0}{1}", endpoint, q));
-                RemoveHeaders(headers);
                 if (!response.IsSuccessStatusCode)
                 {
                     return new HttpResponse<T> { Status = response.StatusCode, ErrorMessage = response.ReasonPhrase };
@@ -99,6 +98,10 @@ namespace Elicit.Communication
             catch (JsonSerializationException ex)
             {
                 return new HttpResponse<T> { Status = System.Net.HttpStatusCode.InternalServerError, ErrorMessage = ex.ToString() };
+            }
+            finally
+            {
+                RemoveHeaders(headers);
             }
         }
         /// <summary>
@@ -112,7 +115,6 @@ namespace Elicit.Communication
             try
             {
                 var response = _client.GetAsync(string.Format("{0}{1}", endpoint, q)).Result;
-                RemoveHeaders(headers);
                 if (!response.IsSuccessStatusCode)
                 {
                     return new HttpResponse<T> { Status = response.StatusCode, ErrorMessage = response.ReasonPhrase };
@@ -128,6 +130,10 @@ namespace Elicit.Communication
             {
                 return new HttpResponse<T> { Status = System.Net.HttpStatusCode.InternalServerError, ErrorMessage = ex.ToString() };
             }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
         }
         public async Task<HttpResponse<T>> GetByIdAsync<T>(int id, Dictionary<string, string> headers, string endpoint = "") where T : new()
         {
@@ -138,7 +144,6 @@ namespace Elicit.Communication
                 // endpoint gives "/7".
                 endpoint = endpoint.EndsWith("/") ? endpoint : endpoint + "/";
                 var response = await _client.GetAsync(string.Format("{0}{1}", endpoint, id));
-                RemoveHeaders(headers);
                 if (!response.IsSuccessStatusCode)
                 {
                     return new HttpResponse<T> { Status = response.StatusCode, ErrorMessage = response.ReasonPhrase };
@@ -154,6 +159,10 @@ namespace Elicit.Communication
             {
                 return new HttpResponse<T> { Status = System.Net.HttpStatusCode.InternalServerError, ErrorMessage = ex.ToString() };
             }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
         }
         public HttpResponse<T> GetById<T>(int id, Dictionary<string, string> headers, string endpoint = "") where T : new()
         {
@@ -162,7 +171,6 @@ namespace Elicit.Communication
             {
                 endpoint = endpoint.EndsWith("/") ? endpoint : endpoint + "/";
                 var response = _client.GetAsync(string.Format("{0}{1}", endpoint, id)).Result;
-                RemoveHeaders(headers);
                 if (!response.IsSuccessStatusCode)
                 {
                     return new HttpResponse<T> { Status = response.StatusCode, ErrorMessage = response.ReasonPhrase };
@@ -177,6 +185,10 @@ namespace Elicit.Communication
             catch (JsonSerializationException ex)
             {
                 return new HttpResponse<T> { Status = System.Net.HttpStatusCode.InternalServerError, ErrorMessage = ex.ToString() };
+            }
+            finally
+            {
+                RemoveHeaders(headers);
             }
         }
         /// <summary>
@@ -196,7 +208,6 @@ namespace Elicit.Communication
                 // The body is sent as UTF-8 JSON; the content type is set here because AddHeaders
                 // skips any header containing "Content".
                 var response = await _client.PostAsync(endpoint, new System.Net.Http.StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json"));
-                RemoveHeaders(headers);
                 if (!response.IsSuccessStatusCode)
                 {
                     return new HttpResponse<TResult> { Status = response.StatusCode, ErrorMessage = response.ReasonPhrase };
@@ -212,6 +223,10 @@ namespace Elicit.Communication
             {
                 return new HttpResponse<TResult> { Status = System.Net.HttpStatusCode.InternalServerError, ErrorMessage = ex.ToString() };
             }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
         }
         public HttpResponse<T> Post<T>(T body, Dictionary<string, string> headers, string endpoint = "") where T : new()
         {
@@ -225,7 +240,6 @@ namespace Elicit.Communication
             try
             {
                 var response = _client.PostAsync(endpoint, new System.Net.Http.StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")).Result;
-                RemoveHeaders(headers);
                 if (!response.IsSuccessStatusCode)
                 {
                     return new HttpResponse<TResult> { Status = response.StatusCode, ErrorMessage = response.ReasonPhrase };
@@ -241,6 +255,10 @@ namespace Elicit.Communication
             {
                 return new HttpResponse<TResult> { Status = System.Net.HttpStatusCode.InternalServerError, ErrorMessage = ex.ToString() };
             }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
         }
         public async Task<HttpResponse<T>> PutAsync<T>(T body, Dictionary<string, string> headers, string endpoint = "") where T : new()
         {
@@ -248,7 +266,6 @@ namespace Elicit.Communication
             try
             {
                 var response = await _client.PutAsync(endpoint, new System.Net.Http.StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json"));
-                RemoveHeaders(headers);
                 if (!response.IsSuccessStatusCode)
                 {
                     return new HttpResponse<T> { Status = response.StatusCode, ErrorMessage = response.ReasonPhrase };
@@ -264,6 +281,10 @@ namespace Elicit.Communication
             {
                 return new HttpResponse<T> { Status = System.Net.HttpStatusCode.InternalServerError, ErrorMessage = ex.ToString() };
             }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
         }
         public HttpResponse<T> Put<T>(T body, Dictionary<string, string> headers, string endpoint = "") where T : new()
         {
@@ -271,7 +292,6 @@ namespace Elicit.Communication
             try
             {
                 var response = _client.PutAsync(endpoint, new System.Net.Http.StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")).Result;
-                RemoveHeaders(headers);
                 if (!response.IsSuccessStatusCode)
                 {
                     return new HttpResponse<T> { Status = response.StatusCode, ErrorMessage = response.ReasonPhrase };
@@ -286,6 +306,10 @@ namespace Elicit.Communication
             catch (JsonSerializationException ex)
             {
                 return new HttpResponse<T> { Status = System.Net.HttpStatusCode.InternalServerError, ErrorMessage = ex.ToString() };
+            }
+            finally
+            {
+                RemoveHeaders(headers);
             }
         }
 
@@ -348,32 +372,52 @@ namespace Elicit.Communication
         {
             AddHeaders(headers);
             var q = GetQueryParameters(queryParams);
-            var response = _client.GetAsync(string.Format("{0}{1}", endpoint, q)).Result;
-            RemoveHeaders(headers);
-            return response;
+            try
+            {
+                return _client.GetAsync(string.Format("{0}{1}", endpoint, q)).Result;
+            }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
 
         }
         public System.Net.Http.HttpResponseMessage GetByIdSimple(int id, Dictionary<string, string> headers, string endpoint = "")
         {
             AddHeaders(headers);
             endpoint = endpoint.EndsWith("/") ? endpoint : endpoint + "/";
-            var response = _client.GetAsync(string.Format("{0}{1}", endpoint, id)).Result;
-            RemoveHeaders(headers);
-            return response;
+            try
+            {
+                return _client.GetAsync(string.Format("{0}{1}", endpoint, id)).Result;
+            }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
         }
         public System.Net.Http.HttpResponseMessage PostSimple<T>(T body, Dictionary<string, string> headers, string endpoint = "") where T : new()
         {
             AddHeaders(headers);
-            var response = _client.PostAsync(endpoint, new System.Net.Http.StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")).Result;
-            RemoveHeaders(headers);
-            return response;
+            try
+            {
+                return _client.PostAsync(endpoint, new System.Net.Http.StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")).Result;
+            }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
         }
         public System.Net.Http.HttpResponseMessage PutSimple<T>(T body, Dictionary<string, string> headers, string endpoint = "") where T : new()
         {
             AddHeaders(headers);
-            var response = _client.PutAsync(endpoint, new System.Net.Http.StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")).Result;
-            RemoveHeaders(headers);
-            return response;
+            try
+            {
+                return _client.PutAsync(endpoint, new System.Net.Http.StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")).Result;
+            }
+            finally
+            {
+                RemoveHeaders(headers);
+            }
         }
 
 

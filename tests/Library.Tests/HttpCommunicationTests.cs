@@ -118,6 +118,11 @@ namespace Library.Tests
             var second = await _http.GetAsync<Echo>("api/items");
             Assert.Null(second.Data.Token);
             Assert.Null(second.Data.Accept);
+
+            // A request that throws (nothing listens on port 1) takes its headers away too.
+            await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => _http.DeleteAsync(1, Token("lost"), "http://127.0.0.1:1/x"));
+            Assert.ThrowsAny<Exception>(() => _http.Get<Echo>(new Dictionary<string, string>(), Token("lost"), "http://127.0.0.1:1/x"));
+            Assert.Null((await _http.GetAsync<Echo>("api/items")).Data.Token);
         }
 
         [Fact]
