@@ -15,7 +15,10 @@ namespace RendaVan.Droid.Actvities
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
-            base.OnCreate(savedInstanceState);
+            // The fragments are not restored from a saved state: most take their view model in
+            // their constructor and have no empty one to be recreated with, so each activity loads
+            // its first screen anew.
+            base.OnCreate(null);
             CreateNotificationChannel();
         }
 
