@@ -149,6 +149,10 @@ namespace App.Tests
             Do("tap callAndLocationCarrier");
             var command = Store.DeviceCommands.Single();
             Assert.Equal(("ForceLocate", 1), (command.Command, command.DeviceId));
+            // Opened again once accepted, the button shows the phone and dials the tag.
+            Do("tap accept_alarm", "menu nav_alarmlist", "tap listview_expandablerow_background@0.0");
+            Shows("INTENT android.intent.action.DIAL tel:+46 76 000 00 01", Do("tap callAndLocationCarrier"));
+            Assert.Single(Store.DeviceCommands);
         }
 
         [Fact]
