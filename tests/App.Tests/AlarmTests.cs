@@ -4,7 +4,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    /// <summary>The alarm list and an active alarm: accept, decline, handle, forward, arrive, end (jobs 6, 16).</summary>
+    /// <summary>The alarm list and an active alarm: accept, decline, handle, forward, arrive, end.</summary>
     public class AlarmTests : AppTest
     {
         /// <summary>The ids of the buttons on the screen, in order.</summary>

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    /// <summary>Departments, receivers and a carrier's profile: details, map, trace, alarm, consent, device (jobs 7-15, 17).</summary>
+    /// <summary>Departments, receivers and a carrier's profile: details, map, trace, alarm, consent, device.</summary>
     public class CarrierTests : AppTest
     {
         IReadOnlyList<TraceDTO> Traces => Store.Traces;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    /// <summary>Start, log in, second factor, privacy terms, password reset, log out (jobs 1-5, 20).</summary>
+    /// <summary>Start, log in, second factor, privacy terms, password reset, log out.</summary>
     public class LoginTests : AppTest
     {
         IReadOnlyDictionary<string, int> Sessions => Store.Sessions;

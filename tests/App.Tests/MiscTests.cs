@@ -3,7 +3,7 @@ using Xunit;
 
 namespace App.Tests
 {
-    /// <summary>Help, my profile and push messages (jobs 18, 19, 21).</summary>
+    /// <summary>Help, my profile and push messages.</summary>
     public class MiscTests : AppTest
     {
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 namespace Library.Tests
 {
     /// <summary>
-    /// Job 25: MiniFinder and Nano device messages.
+    /// MiniFinder and Nano device messages.
     /// </summary>
     public class DeviceMessageTests
     {

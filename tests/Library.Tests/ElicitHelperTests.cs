@@ -13,7 +13,7 @@ using Xunit;
 namespace Library.Tests
 {
     /// <summary>
-    /// Job 29: REST URLs from [EndPointUrl], the auth hash, encryption, hex and XML-wrapped JSON.
+    /// REST URLs from [EndPointUrl], the auth hash, encryption, hex and XML-wrapped JSON.
     /// </summary>
     public class ElicitHelperTests
     {

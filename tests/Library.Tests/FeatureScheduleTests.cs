@@ -8,7 +8,7 @@ using Xunit;
 namespace Library.Tests
 {
     /// <summary>
-    /// Job 30: features by package and the schedule rule (14 December 2026 is a Monday).
+    /// Features by package and the schedule rule (14 December 2026 is a Monday).
     /// </summary>
     public class FeatureScheduleTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace Library.Tests
 {
     /// <summary>
-    /// Job 27: geo maths on GeoCoordinate (0.001 degree of latitude is about 111.19 m).
+    /// Geo maths on GeoCoordinate (0.001 degree of latitude is about 111.19 m).
     /// </summary>
     public class GeoMathTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Library.Tests
 {
     /// <summary>
-    /// Job 26: NMEA coordinates, GPRMC, GPSACP and GeoLog packets, date and time formats.
+    /// NMEA coordinates, GPRMC, GPSACP and GeoLog packets, date and time formats.
     /// </summary>
     public class GpsPacketTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Library.Tests
 {
     /// <summary>
-    /// Job 23: HttpCommunication against a loopback HttpListener that echoes each request.
+    /// HttpCommunication against a loopback HttpListener that echoes each request.
     /// </summary>
     public class HttpCommunicationTests : IDisposable
     {

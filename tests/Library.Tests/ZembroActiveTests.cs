@@ -9,7 +9,7 @@ using Xunit;
 namespace Library.Tests
 {
     /// <summary>
-    /// Job 28: Zembro Active webhook messages and outgoing endpoint URLs.
+    /// Zembro Active webhook messages and outgoing endpoint URLs.
     /// </summary>
     public class ZembroActiveTests
     {

@@ -91,7 +91,7 @@ namespace Service.Tests
             Assert.Equal($"{now.AddHours(-1):HH:mm} - {now.AddHours(1):HH:mm}", vm.RecipientTime);
         }
 
-        /// <summary>Job 22 has no screen: the note goes from the view model over Exodus to the backend stand-in.</summary>
+        /// <summary>A note on an alarm has no screen: it goes from the view model over Exodus to the backend stand-in.</summary>
         [Fact]
         public async Task A_note_on_an_alarm_is_kept_by_the_backend()
         {
