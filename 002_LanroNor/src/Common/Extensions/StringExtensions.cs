@@ -334,8 +334,7 @@ namespace LanroNor.Common.Extensions
             {
                 throw new BravanexRuleViolationException(string.Format(Resources.Exceptions.InvalidNEMA, degrees));
             }
-            var coords = new GeoCoordinate { Latitude = ParseLatitude(coordinates[0]), Longitude = ParseLongitude(coordinates[1]) };
-            return coords;
+            return new GeoCoordinate { Latitude = ParseLatitude(coordinates[0]), Longitude = ParseLongitude(coordinates[1]) };
         }
 
         /// <summary>
