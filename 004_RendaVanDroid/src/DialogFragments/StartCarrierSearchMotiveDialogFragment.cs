@@ -13,6 +13,7 @@ using Android.Graphics;
 using GalaSoft.MvvmLight.Helpers;
 using Android.Support.V4.Content;
 using Android.Text;
+using RendaVan.Common.Constants;
 
 namespace RendaVan.Droid.DialogFragments
 {
@@ -151,7 +152,7 @@ namespace RendaVan.Droid.DialogFragments
         {
             if (CheckedRadioButton.Text.Equals(CarrierProfileViewModel.Other))
             {
-                if (!string.IsNullOrEmpty(MotiveComment.Text) && MotiveComment.Text.Length >= 5)
+                if (!string.IsNullOrEmpty(MotiveComment.Text) && MotiveComment.Text.Length >= ApplicationConstants.CarrierStartSearch.MinNumberOfCharsOtherReason)
                 {
                     StartSearch.Clickable = true;
                     StartSearch.SetBackgroundColor(new Color(ContextCompat.GetColor(Activity, Resource.Color.btn_background_unselected)));
