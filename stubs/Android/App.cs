@@ -231,7 +231,7 @@ namespace Android.App
         #endregion Lifecycle
     }
 
-    /// <summary>The framework (non-support) fragment manager; 004 names the type only.</summary>
+    /// <summary>The framework (non-support) fragment manager; the app names the type only.</summary>
     public class FragmentManager : Java.Lang.Object
     {
     }

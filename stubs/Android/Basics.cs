@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's small namespaces: Android (Manifest), Android.OS, Android.Util, Android.Text,
 // Android.Net, Android.Graphics, Android.Locations, Android.Content.PM, Android.Content.Res,
-// Android.Animation and Android.Webkit: the members 004_RendaVanDroid calls.
+// Android.Animation and Android.Webkit: the members RendaVan.Droid calls.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -10,7 +10,7 @@ using Android.Views;
 
 namespace Android.Gms.Common
 {
-    /// <summary>Kept for the namespace, which 004 imports.</summary>
+    /// <summary>Kept for the namespace, which the app imports.</summary>
     public static class ConnectionResult
     {
     }

@@ -1,5 +1,5 @@
 // Stand-in for the PCLCrypto package, which is not served here: only the members that
-// 002 and 003 call, handing the work on to System.Security.Cryptography.
+// LanroNor and RendaVan call, handing the work on to System.Security.Cryptography.
 using System;
 using System.Security.Cryptography;
 

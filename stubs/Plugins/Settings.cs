@@ -1,5 +1,5 @@
 // Stand-in for the Xam.Plugins.Settings package (namespaces Plugin.Settings and
-// Plugin.Settings.Abstractions), which is not served here: the members 005 calls. Values are kept
+// Plugin.Settings.Abstractions), which is not served here: the members RendaVan.Service calls. Values are kept
 // in a JSON file (settings.json) so they outlast a restart. The folder is CrossSettings.Folder,
 // else the environment variable RENDAVAN_SETTINGS_DIR, else the user's local application data.
 using System;
