@@ -43,9 +43,11 @@ namespace App.Tests
             Assert.Equal("#end_alarm", Buttons(Do("tap arrived_at_carrier", "check ConnectedWithPersonYes", "tap Save")));
             Assert.Equal(AlarmEventType.ArrivedAtCarrier, AnnasState);
             Assert.Equal("#end_alarm", Buttons(Reopen()));
-            Do("tap end_alarm", "check fragment_edit_condition__radiobutton__plan", "check fragment_edit_condition__radiobutton__returned_yes");
+            Do("tap end_alarm", "check fragment_edit_condition__radiobutton__plan", "check fragment_edit_condition__radiobutton__no_action",
+                "check fragment_edit_condition__radiobutton__returned_yes", "check fragment_edit_condition__radiobutton__returned_no");
             Shows("FloatingActionButton #startTracking", Do("tap fragment_common__button__end"));
             Assert.True(HeldAlarm(1).Processed);
+            Assert.Equal("Type=NoActionNeeded; IsReturnedHome=False", Store.EventsOf(1).Single(e => e.Type == AlarmEventType.AlarmEnded).Notes);
             Assert.Equal("", Row(Do("menu nav_alarmlist"), "0.0"));
         }
 

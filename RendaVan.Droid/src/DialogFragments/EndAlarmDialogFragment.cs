@@ -97,14 +97,13 @@ namespace RendaVan.Droid.DialogFragments
 
         private void SetupBindings()
         {
-            // CheckedChange also fires on uncheck, so each handler writes its value on both edges.
-            // Which value ends up stored depends on the order in which the group unchecks and
-            // checks its buttons.
-            ConditionPlan.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.AccordingToPlan; };
-            ConditionNoAction.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.NoActionNeeded; };
-            ConditionOtherAction.CheckedChange += (s, e) => { CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.OtherActionNeeded; };
-            ReturnedYes.CheckedChange += (s, e) => { CarrierProfileViewModel.IsReturnedHome = true; };
-            ReturnedNo.CheckedChange += (s, e) => { CarrierProfileViewModel.IsReturnedHome = false; };
+            // CheckedChange also fires on uncheck, after the newly checked button's, so each
+            // handler writes its value only when its button becomes checked.
+            ConditionPlan.CheckedChange += (s, e) => { if (e.IsChecked) CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.AccordingToPlan; };
+            ConditionNoAction.CheckedChange += (s, e) => { if (e.IsChecked) CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.NoActionNeeded; };
+            ConditionOtherAction.CheckedChange += (s, e) => { if (e.IsChecked) CarrierProfileViewModel.AlarmEndedType = AlarmEndedType.OtherActionNeeded; };
+            ReturnedYes.CheckedChange += (s, e) => { if (e.IsChecked) CarrierProfileViewModel.IsReturnedHome = true; };
+            ReturnedNo.CheckedChange += (s, e) => { if (e.IsChecked) CarrierProfileViewModel.IsReturnedHome = false; };
             // Cancel only dismisses and leaves the view model values as they are. The next open
             // resets them.
             Cancel.Click += (s, e) => { this.DismissAllowingStateLoss();  };
