@@ -54,6 +54,11 @@ namespace Service.Tests
 
             Assert.True(vm.Unauthorized);
             Assert.Empty(_fx.CallsTo("GET", "/api/carriers/5"));
+
+            _fx.On("GET /api/carriers/5", 401);
+            var profile = new CarrierProfileViewModel { CurrentCarrierId = 5 };
+            await profile.UpdateCarrierDetails();
+            Assert.True(profile.Unauthorized);
         }
 
         [Theory]
@@ -135,6 +140,8 @@ namespace Service.Tests
             vm.Devices.Add(new DeviceDTO { Id = 13, DeviceType = DeviceType.Breathalyzer });
             Assert.True(await vm.SendForceLocate());
             Assert.Equal("?id=13&command=Reboot9The", _fx.CallsTo("GET", "/api/minifinder/command/13").Single().Query);
+            _fx.On("GET /api/minifinder/command/13", 500);
+            Assert.False(await vm.SendForceLocate());
         }
     }
 }

@@ -301,7 +301,7 @@ namespace RendaVan.Service.ViewModels
 
                     var response = taskCarrier.Result;
 
-                    if (response != null)
+                    if (response != null && response.Error?.ErrorCode != UnauthorizedText)
                     {
                         //Arrived at carrier and other alarm actions will give us an alarmId.Response doesn't always give us this.
                         if (_activeAlarmId != null && _activeAlarmId != 0 && response.Result?.ActiveAlarmId != null && response.Result.ActiveAlarmId != _activeAlarmId && AlarmEnded == false)
@@ -1674,9 +1674,9 @@ namespace RendaVan.Service.ViewModels
                     apiResponse = await _service.SendRebootDevice(devices, CurrentUser);
                 }
                 ModalIsLoading = false;
-                // Success means only that a response with a result came back. GeneralErrorMessage
-                // is not set on failure.
-                success = apiResponse?.Result != null;
+                // Success means that every device's request succeeded. GeneralErrorMessage is not
+                // set on failure.
+                success = apiResponse?.Result == true;
             }
             else
             {
