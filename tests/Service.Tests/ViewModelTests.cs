@@ -94,6 +94,11 @@ namespace Service.Tests
 
             Assert.Equal("Nord", vm.HomeDepartmentName);
             Assert.Equal($"{now.AddHours(-1):HH:mm} - {now.AddHours(1):HH:mm}", vm.RecipientTime);
+
+            _fx.On("GET /api/users/profile/7", 200, new UserDTO { Id = 7, Departments = null });
+            vm = new MyProfileViewModel();
+            await vm.Initialize();
+            Assert.Equal((vm.NoDefaultDepartment, vm.NotRecipientText), (vm.HomeDepartmentName, vm.RecipientTime));
         }
 
         /// <summary>A note on an alarm has no screen: it goes from the view model over Exodus to the backend stand-in.</summary>

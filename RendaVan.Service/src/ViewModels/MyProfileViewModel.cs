@@ -142,8 +142,7 @@ namespace RendaVan.Service.ViewModels
         }
 
         /// <summary>
-        /// Expects MyProfile to be set and its Departments to be non-null, because the loop reads
-        /// them without a check.
+        /// Expects MyProfile to be set; a profile without Departments gives no schedules.
         /// </summary>
         public async Task GetAlarmRecipientSchedules()
         {
@@ -151,7 +150,7 @@ namespace RendaVan.Service.ViewModels
             {
                 var alarmReceiverSchedules = new List<AlarmRecipientScheduleDTO>();
 
-                foreach (var department in MyProfile.Departments)
+                foreach (var department in MyProfile.Departments ?? new List<DepartmentDTO>())
                 {
                     // Makes one request per department in sequence, so the wait grows with the
                     // number of departments.
