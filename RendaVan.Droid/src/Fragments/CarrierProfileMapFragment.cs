@@ -227,6 +227,9 @@ namespace RendaVan.Droid.Fragments
                 Map = googleMap;
                 InitMap();
                 ShowGeoFence();
+                // Positions that arrived before the map are drawn now.
+                if (_allPositions.Count > 0)
+                    UpdateCarrierPositionOnMap();
             }
             else
             {
@@ -270,6 +273,10 @@ namespace RendaVan.Droid.Fragments
         /// </summary>
         public async Task<bool> UpdateCarrierPositionOnMap()
         {
+            // Until OnMapReady there is nothing to draw on; it calls this again.
+            if (Map == null)
+                return false;
+
             // Clearing the map also redraws the geofences and the home marker. Because of that,
             // only the position layers need to be added below.
             ClearMarkers();
