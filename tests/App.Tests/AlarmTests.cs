@@ -58,6 +58,8 @@ namespace App.Tests
             OpenKarlsAlarm();
             var screen = Do("tap accept_alarm", "tap forward_alarm", "check forwardUserCheckBox@0.0");
             Shows("#forwardUserCheckBox [x] Bertil Berg", Row(screen, "0.0"));
+            Shows("TextView #ForwardAlarmTitle \"Forward alarm title\"", screen);
+            Shows("TextView #ForwardAlarmToTitle \"Forward alarm to\"", screen);
             screen = Do("tap ContinueButton");
             Shows("#listview_expandablerow_thirdText \"Alarm forwarded\"", Row(screen, "0.0"));
             Assert.Equal(AlarmStatus.AlarmForwarded, HeldAlarm(1).Status);

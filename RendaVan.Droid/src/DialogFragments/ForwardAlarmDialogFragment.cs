@@ -86,9 +86,7 @@ namespace RendaVan.Droid.DialogFragments
             // Each lookup is cached in its underscore field, so views found during an earlier
             // OnCreateView on the same instance are reused.
             ForwardAlarmTitle = _title ?? (_title= _view.FindViewById<TextView>(Resource.Id.ForwardAlarmTitle));
-            // Both titles are looked up with Resource.Id.ForwardAlarmTitle, so the two bindings to
-            // them write to the same TextView.
-            ForwardAlarmToTitle = _forwardAlarmTo ?? (_forwardAlarmTo = _view.FindViewById<TextView>(Resource.Id.ForwardAlarmTitle));
+            ForwardAlarmToTitle = _forwardAlarmTo ?? (_forwardAlarmTo = _view.FindViewById<TextView>(Resource.Id.ForwardAlarmToTitle));
             CancelForwarding = _cancelForwarding ?? (_cancelForwarding = _view.FindViewById<Button>(Resource.Id.CancelForwarding));
             ContinueButton = _continueButton ?? (_continueButton = _view.FindViewById<Button>(Resource.Id.ContinueButton));
             ExpandableListView = _expandableListView ?? (_expandableListView = _view.FindViewById<ExpandableListView>(Resource.Id.ExpandableList));

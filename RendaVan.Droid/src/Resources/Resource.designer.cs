@@ -1049,6 +1049,9 @@ namespace RendaVan.Droid
 			// aapt resource value: 0x7F04012A
 			public const int zipCode = 2130968874;
 			
+			// aapt resource value: 0x7F04012B
+			public const int ForwardAlarmToTitle = 2130968875;
+			
 			private Id()
 			{
 			}
