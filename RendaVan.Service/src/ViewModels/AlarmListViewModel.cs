@@ -46,11 +46,7 @@ namespace RendaVan.Service.ViewModels
         public string AlarmListPropertyCommunicationLimit { get { return Translator.GetString("AlarmListViewLabels_PropertyCommunicationLimit"); } }
         public string AlarmListBeaconEnter { get { return Translator.GetString("AlarmListViewLabels_BeaconEnter"); } }
         public string AlarmListBeaconExit { get { return Translator.GetString("AlarmListViewLabels_BeaconExit"); } }
-        /// <summary>
-        /// The NoMotion key is used here on purpose as the code stands, so this label reads the
-        /// same as AlarmListNoMotion.
-        /// </summary>
-        public string AlarmListReactivated { get { return Translator.GetString("AlarmListViewLabels_NoMotion"); } }
+        public string AlarmListReactivated { get { return Translator.GetString("AlarmListViewLabels_Reactivated"); } }
         public string AlarmListAlarmButton { get { return Translator.GetString("AlarmListViewLabels_AlarmButton"); } }
         public string AlarmListBed { get { return Translator.GetString("AlarmListViewLabels_Bed"); } }
         public string AlarmListDoor { get { return Translator.GetString("AlarmListViewLabels_Door"); } }
