@@ -9,13 +9,13 @@ using System.Threading.Tasks;
 namespace Elicit.Communication
 {
 	/// <summary>
-	/// Wraps one HttpClient bound to a base address; per-call headers are added to its shared
-	/// default headers and removed again after each request, so calls on one instance are not
-	/// isolated from each other.
+	/// Wraps one HttpClient bound to a base address; per-call headers are kept for the calling
+	/// flow and put on that call's own request, so calls on one instance at once keep apart.
 	/// </summary>
 	public class HttpCommunication : IHttpCommunication
     {
         private readonly System.Net.Http.HttpClient _client;
+        private readonly System.Threading.AsyncLocal<Dictionary<string, string>> _callHeaders = new System.Threading.AsyncLocal<Dictionary<string, string>>();
         /// <summary>
         /// Parameterless construction is blocked so that _client is always set with a base address.
         /// </summary>
@@ -28,7 +28,7 @@ namespace Elicit.Communication
         {
             // Relative endpoints resolve against this address; new Uri throws on a null or
             // non-absolute baseUrl.
-            _client = new System.Net.Http.HttpClient { BaseAddress = new Uri(baseUrl) };
+            _client = new System.Net.Http.HttpClient(new CallHeadersHandler(this)) { BaseAddress = new Uri(baseUrl) };
         }
 
 
@@ -315,8 +315,8 @@ namespace Elicit.Communication
 
 
         /// <summary>
-        /// Headers are removed before the returned task completes, so they may already be gone by
-        /// the time the request is sent.
+        /// Headers are removed before the returned task completes; the request has taken them as
+        /// it started.
         /// </summary>
         public Task<System.Net.Http.HttpResponseMessage> DeleteSimpleAsync(int id, Dictionary<string, string> headers, string endpoint)
         {
@@ -432,11 +432,19 @@ namespace Elicit.Communication
             set { _client.Timeout = value; }
         }
         /// <summary>
+        /// Keeps the headers for the calling flow until RemoveHeaders; CallHeadersHandler puts
+        /// them on the request that this call sends.
+        /// </summary>
+        void AddHeaders(Dictionary<string, string> headers)
+        {
+            _callHeaders.Value = headers;
+        }
+        /// <summary>
         /// Keys containing "Content" are skipped since HttpClient rejects content headers as
         /// request headers. The check is case-sensitive, so only a lowercase "accept" key goes to
         /// the Accept list.
         /// </summary>
-        void AddHeaders(Dictionary<string, string> headers)
+        static void AddHeaders(Dictionary<string, string> headers, System.Net.Http.Headers.HttpRequestHeaders requestHeaders)
         {
             foreach (var header in headers.Keys)
             {
@@ -446,34 +454,41 @@ namespace Elicit.Communication
                     {
                         // The value must parse as a single media type such as "application/json",
                         // or the constructor throws.
-                        _client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(headers[header]));
+                        requestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(headers[header]));
                     }
                     else
                     {
-                        // Adding a key already present on the client appends a second value rather
-                        // than replacing it.
-                        _client.DefaultRequestHeaders.Add(header, headers[header]);
+                        requestHeaders.Add(header, headers[header]);
                     }
                 }
             }
         }
         void RemoveHeaders(Dictionary<string, string> headers)
         {
-            foreach (var header in headers.Keys)
+            _callHeaders.Value = null;
+        }
+        /// <summary>
+        /// Puts the headers of the call that sends a request on that request alone.
+        /// </summary>
+        sealed class CallHeadersHandler : System.Net.Http.DelegatingHandler
+        {
+            private readonly HttpCommunication _owner;
+            public CallHeadersHandler(HttpCommunication owner) : base(new System.Net.Http.HttpClientHandler()) { _owner = owner; }
+            protected override Task<System.Net.Http.HttpResponseMessage> SendAsync(System.Net.Http.HttpRequestMessage request, System.Threading.CancellationToken cancellationToken)
             {
-                // Removal is by name, so it also clears a same-named header set by another caller
-                // or at setup.
-                if (_client.DefaultRequestHeaders.Any() && _client.DefaultRequestHeaders.Contains(header))
+                var headers = _owner._callHeaders.Value;
+                if (headers != null)
                 {
-                    _client.DefaultRequestHeaders.Remove(header);
+                    AddHeaders(headers, request.Headers);
                 }
+                return base.SendAsync(request, cancellationToken);
             }
         }
 
 
         /// <summary>
         /// Empty parameters give an empty string; otherwise "?" followed by key=value pairs joined
-        /// by "&amp;", e.g. {a:1,b:2} gives "?a=1&amp;b=2". Keys and values are not URL-encoded.
+        /// by "&amp;", e.g. {a:1,b:2} gives "?a=1&amp;b=2". Keys and values are URL-encoded.
         /// </summary>
         string GetQueryParameters(Dictionary<string, string> queryParams)
         {
@@ -483,7 +498,7 @@ namespace Elicit.Communication
             }
             var initial = "?";
             // Aggregate without a seed is safe here only because the empty case returned above.
-            var query = queryParams.Select(a => string.Format("{0}={1}", a.Key, a.Value)).Aggregate((a, b) => string.Format("{0}&{1}", a, b));
+            var query = queryParams.Select(a => string.Format("{0}={1}", System.Net.WebUtility.UrlEncode(a.Key), System.Net.WebUtility.UrlEncode(a.Value))).Aggregate((a, b) => string.Format("{0}&{1}", a, b));
             return string.Format("{0}{1}", initial, query);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -77,6 +78,7 @@ namespace Library.Tests
             Assert.Equal("/api/items/7", _http.GetById<Echo>(7, Token("t"), "api/items").Data.Url);
             Assert.Equal("/api/items/8", (await _http.GetByIdAsync<Echo>(8, Token("t"), "api/items/")).Data.Url);
             Assert.Equal("/api/items?x=y", _http.Get<Echo>(new Dictionary<string, string> { { "x", "y" } }, Token("t"), "api/items").Data.Url);
+            Assert.Equal("/api/items?x=a+b%26c%3Dd", _http.Get<Echo>(new Dictionary<string, string> { { "x", "a b&c=d" } }, Token("t"), "api/items").Data.Url);
 
             var post = await _http.PostAsync(new Echo { Body = "hello" }, Token("t2"), "api/items");
             Assert.Equal(("POST", "t2"), (post.Data.Method, post.Data.Token));
@@ -123,6 +125,10 @@ namespace Library.Tests
             await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => _http.DeleteAsync(1, Token("lost"), "http://127.0.0.1:1/x"));
             Assert.ThrowsAny<Exception>(() => _http.Get<Echo>(new Dictionary<string, string>(), Token("lost"), "http://127.0.0.1:1/x"));
             Assert.Null((await _http.GetAsync<Echo>("api/items")).Data.Token);
+
+            // Calls at once on one instance each send their own headers alone.
+            var calls = new[] { _http.GetAsync<Echo>(new Dictionary<string, string>(), Token("a"), "api/items"), _http.GetAsync<Echo>(new Dictionary<string, string>(), Token("b"), "api/items") };
+            Assert.Equal(new[] { "a", "b" }, (await Task.WhenAll(calls)).Select(c => c.Data.Token));
         }
 
         [Fact]
