@@ -28,7 +28,7 @@ namespace Elicit.Communication
         {
             // Relative endpoints resolve against this address; new Uri throws on a null or
             // non-absolute baseUrl.
-            _client = new System.Net.Http.HttpClient(new CallHeadersHandler(this)) { BaseAddress = new Uri(baseUrl) };
+            _client = new System.Net.Http.HttpClient(new CallHeadersHandler(_callHeaders)) { BaseAddress = new Uri(baseUrl) };
         }
 
 
@@ -472,11 +472,11 @@ namespace Elicit.Communication
         /// </summary>
         sealed class CallHeadersHandler : System.Net.Http.DelegatingHandler
         {
-            private readonly HttpCommunication _owner;
-            public CallHeadersHandler(HttpCommunication owner) : base(new System.Net.Http.HttpClientHandler()) { _owner = owner; }
+            private readonly System.Threading.AsyncLocal<Dictionary<string, string>> _callHeaders;
+            public CallHeadersHandler(System.Threading.AsyncLocal<Dictionary<string, string>> callHeaders) : base(new System.Net.Http.HttpClientHandler()) { _callHeaders = callHeaders; }
             protected override Task<System.Net.Http.HttpResponseMessage> SendAsync(System.Net.Http.HttpRequestMessage request, System.Threading.CancellationToken cancellationToken)
             {
-                var headers = _owner._callHeaders.Value;
+                var headers = _callHeaders.Value;
                 if (headers != null)
                 {
                     AddHeaders(headers, request.Headers);
